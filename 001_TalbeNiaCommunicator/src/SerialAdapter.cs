@@ -1,0 +1,137 @@
+using System;
+using System.ComponentModel;
+using System.IO.Ports;
+using System.Threading;
+using System.Diagnostics;
+
+using TalbeNia.Shared;
+
+
+namespace TalbeNia.Communicator
+{
+	/// <summary>
+	/// Reads raw bytes from a COM port on a worker thread and passes each chunk on with its arrival
+	/// time.
+	/// </summary>
+	public class SerialAdapter : NetworkAdapterBase
+	{
+		#region Define of data structures
+
+		private SerialPort _serialDevice;
+		private byte[] _receiveBuffer;
+
+		#endregion
+		#region Define of constructors
+
+		public SerialAdapter(int baudRate, int port)
+		{
+			_serialDevice = new SerialPort();
+			// Largest chunk a single Read can return.
+			_receiveBuffer = new byte[12800];
+
+			// Below are hard-coded for simplicity and reliability
+			_serialDevice.BaudRate = baudRate;
+			_serialDevice.DataBits = 8;
+			_serialDevice.Parity = Parity.Even;
+			_serialDevice.PortName = "COM" + port;
+			_serialDevice.WriteTimeout = 3000;
+		}
+		#endregion
+
+		#region Define of methods
+
+		public override bool Open()
+		{
+			try
+			{
+				_serialDevice.Open();
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+
+			_readThread.RunWorkerAsync();
+			_isClosed = false;
+
+			return true;
+		}
+
+		public override void Close()
+		{
+			Dispose();
+		}
+
+		public override void Dispose(bool manage)
+		{
+			if (_isClosed)
+				return;
+
+			_isClosed = true;
+
+			if (manage)
+			{
+				_readThread.CancelAsync();
+				_serialDevice.Close();
+			}
+		}
+
+		public override bool Send(byte[] data, int length)
+		{
+			try
+			{
+				_serialDevice.Write(data, 0, length);
+				Debug.WriteLineIf(false, "SND: " + ByteUtility.ToString(data, length, " "));
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+
+			return true;
+		}
+
+		#endregion
+
+		#region Helper Methods
+
+		/// <summary>
+		///  멀티 쓰레딩에 의해 호출되는 데이터 피드백 처리 메서드
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		/// <remarks> ProgressChanged 이벤트 핸들러에 해당. OnDataReceive 이벤트 호출 </remarks>
+		protected override void _backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		{
+			byte[] tmpData = ((byte[])e.UserState);
+
+			OnDataReceived(new BytesReceiveEventArgs(tmpData, DateTime.Now));
+		}
+
+		protected override void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
+		{
+			base._backgroundWorker_DoWork(sender, e);
+
+			Thread.CurrentThread.Name = "Serial Data Receiving Thread";
+
+			while (_readThread.CancellationPending == false && _serialDevice.IsOpen)
+			{
+				try
+				{
+					// Read blocks until at least one byte arrives. Errors are swallowed so the
+					// loop keeps reading until the port closes or the worker is cancelled.
+					int bufferSize = _serialDevice.Read(_receiveBuffer, 0, _receiveBuffer.Length);
+
+					// Raised directly on the worker thread, unlike FileAdapter, so subscribers
+					// must not touch the UI without marshalling.
+					OnDataReceived(new BytesReceiveEventArgs(ByteUtility.SubBytes(_receiveBuffer, bufferSize), DateTime.Now));
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		#endregion
+	}
+}
