@@ -348,7 +348,7 @@ namespace TalbeNia.Communicator
 			{
 				if (_fileHandler.IsEncrypted)
 				{
-					tokenPacket = CryptoAES.Decrypt(tokenPacket, "DECRYPTION_KEY_PLACEHOLDER");
+					tokenPacket = CryptoAES.Decrypt(tokenPacket, "ENCRYPTION_KEY_PLACEHOLDER");
 				}
 
 				tokenPacket = tokenPacket.TrimEnd(charsToTrim);

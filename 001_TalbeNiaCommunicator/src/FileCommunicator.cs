@@ -24,7 +24,7 @@ namespace TalbeNia.Communicator
         }
         #endregion
 
-        public FileCommunicator(object[] parameters) : base(parameters)
+        public FileCommunicator(params object[] parameters) : base(parameters)
         {
         }
         

@@ -542,7 +542,7 @@ namespace TalbeNia.Communicator
 
     /// <summary>
     /// Serial Port용 Communicator Adapter
-    /// Parameter는 Array Object로 구성함(0:Port Number, 1:Port Baud Rate)
+    /// Parameter는 Array Object로 구성함(0:Port Baud Rate, 1:Port Number)
     /// </summary>
     public class SerialCommunicator : CommunicatorBase
     {
@@ -561,7 +561,7 @@ namespace TalbeNia.Communicator
             }
         }
 
-        public SerialCommunicator(Object[] parameters) : base(parameters)
+        public SerialCommunicator(params Object[] parameters) : base(parameters)
         { }
         #region Override function
 
@@ -569,7 +569,7 @@ namespace TalbeNia.Communicator
         {
             try
             {
-                // Exactly two boxed ints are required: the port number, then the baud rate. Any
+                // Exactly two boxed ints are required: the baud rate, then the port number (SerialAdapter takes them in that order). Any
                 // other form, including a failed cast, is reported as an ApplicationException.
                 if (parameters == null || parameters.GetLength(0) != 2)
                 {

@@ -410,7 +410,7 @@ namespace TalbeNia.Communicator
             int hops = 0;
             foreach (string str in strLines)
             {
-                if (str.Contains("RCV") || strLines[0].Contains("NOISE"))
+                if (str.Contains("RCV") || str.Contains("NOISE"))
                 {
                     if (hops == hopCount)
                     {

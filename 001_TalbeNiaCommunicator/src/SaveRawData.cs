@@ -171,6 +171,7 @@ namespace TalbeNia.Communicator
                 // Opens in append mode, so an existing file of the same name gets a second header
                 // appended.
                 _streamWriter      = new StreamWriter(fileName, true);
+                _streamWriter.NewLine = "\r\n"; // the reader splits records on CRLF on every platform
                 // DVR 파일의 정보를 Save 한다. 
                 this.SaveDVRFileInfo();
 

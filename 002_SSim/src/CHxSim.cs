@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using SSim.Shared;
 using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace SSim
 {
@@ -364,10 +365,9 @@ namespace SSim
             this.HX.nt = 10;
             this.HX.w = 1;
 
-            // These are set in °C, while the grid getters subtract 273.15, so the displayed values
-            // rely on HX converting them.
-            this.HX.AirIn.DB = 27;
-            this.HX.AirIn.WB = 19;
+            // In K, as the grid getters and WaterSolve take them.
+            this.HX.AirIn.DB = 27 + 273.15;
+            this.HX.AirIn.WB = 19 + 273.15;
 
             this.HX.fpda = 1;
             this.HX.fpdr = 1;

@@ -10,7 +10,7 @@ namespace TalbeNia.Communicator.NASA
 	/// </summary>
 	public enum CrpState
 	{
-		Initial, InQueue, WaitingResponse, Responded, TimeOut, Failed
+		Initial, InQueue, WaitingResponse, Responded, Failed, TimeOut = Failed, Success = Responded, Done = Responded, Fail = Failed
 	}
 	public enum CrpPriority
 	{

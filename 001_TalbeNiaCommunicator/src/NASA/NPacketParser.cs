@@ -90,7 +90,7 @@ namespace TalbeNia.Communicator.NASA
             XmlSchemaSet xmlSchema = new XmlSchemaSet();
             // The schema is registered under the same namespace URI that is later bound to the
             // "ns" prefix. Every XPath query in this class depends on that prefix.
-            xmlSchema.Add("urn:AirKitRuleSchema", Application.StartupPath + @".\Projects\RuleScript\AirKitRuleSchema.xsd");
+            xmlSchema.Add("urn:AirKitRuleSchema", Application.StartupPath + @"\Projects\RuleScript\AirKitRuleSchema.xsd");
 
             // XML Reader Setting
             XmlReaderSettings xmlSetting = new XmlReaderSettings();
@@ -103,7 +103,7 @@ namespace TalbeNia.Communicator.NASA
 
             // Read XML
             // -> Project의 Rule XML경로로 변경했습니다.
-            byte[] protocolBuffer = GetBufferProtocolXml(Application.StartupPath + @".\Projects\RuleScript\NASA.ptc");
+            byte[] protocolBuffer = GetBufferProtocolXml(Application.StartupPath + @"\Projects\RuleScript\NASA.ptc");
             // The rule file is read fully into memory and then parsed from that buffer, so the
             // file handle is closed before XML reading starts.
             System.IO.Stream ruleIO = new System.IO.MemoryStream(protocolBuffer);

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using TalbeNia.Communicator;
+using TalbeNia.Communicator.NASA;
+using TalbeNia.Shared;
+using TalbeNia.Shared.NASA;
+using Xunit;
+
+namespace TalbeNia.Tests
+{
+    public class CommunicatorTests
+    {
+        public CommunicatorTests()
+        {
+            RuleFiles.Install();
+        }
+
+        internal static readonly NAddress Indoor = new NAddress(0x20, 0x00, 0x01);
+
+        /// <summary>A packet as a unit sends it: from the unit to the tool.</summary>
+        internal static byte[] FromUnit(params NMessageSet[] sets)
+        {
+            NPacket packet = NPacket.Create(NAddress.GetMyAddress(), NPacketType.Response, NDataType.Data);
+            packet.Sa = Indoor;
+            packet.MessageSetList.AddRange(sets);
+            return packet.Encode();
+        }
+
+        /// <summary>Feeds bytes through the program's tokenizer and parser, returning the entities and the noise.</summary>
+        internal static List<DataEntity> Parse(byte[] bytes, List<byte[]> noise = null)
+        {
+            var adapter = new UnitTestAdapter();
+            var tokenizer = new NPacketTokenizer { Adapter = adapter };
+            if (noise != null) tokenizer.UndefinedDataReceived += (s, e) => noise.Add(e.Data);
+            var parser = new NPacketParser { PacketTokenizer = tokenizer };
+            var entities = new List<DataEntity>();
+            parser.EntityReceived += (s, e) => entities.Add(e.DataEntity);
+            adapter.Open(bytes);
+            return entities;
+        }
+
+        [Fact]
+        public void EncodedPacketParsesIntoEntities()
+        {
+            // Mode 1 (cool), fan 0x200, 24.5 °C: the layout EmptyRoomControlDialog writes.
+            var entities = Parse(FromUnit(new NMessageSet(0x40BD, 1), new NMessageSet(0x4418, 1 + 0x200 + (245 << 16))));
+
+            Assert.Equal("Enable", entities.First(e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED").TextValue);
+            Assert.Equal(24.5, entities.First(e => e.ID == "VAR_in_Empty_Room_Set_Temp").NumericValue);
+            Assert.Equal(Indoor.Key, entities[0].NSenderAddress.Key);
+        }
+
+        [Fact]
+        public void TruncatedOrCorruptedFrameIsDroppedAsNoise()
+        {
+            byte[] good = FromUnit(new NMessageSet(0x40BD, 1));
+            byte[] corrupted = (byte[])good.Clone();
+            corrupted[12] ^= 0x01;
+            byte[] truncated = good.Take(good.Length - 4).Concat(new byte[] { NPacket.End }).ToArray();
+            var noise = new List<byte[]>();
+
+            var entities = Parse(truncated.Concat(corrupted).Concat(good).ToArray(), noise);
+
+            Assert.Single(entities, e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED");
+            Assert.Equal(truncated.Length + corrupted.Length, noise.Sum(n => n.Length));
+            Assert.False(NPacket.CheckValidPacket(new byte[] { 0x32, 0x00, 0x34 }));
+        }
+
+        [Fact]
+        public void StructureAndWideValuesRoundTrip()
+        {
+            NPacket sent = NPacket.Create(Indoor, NPacketType.WriteOrExecute, NDataType.EEPRom, 0x0615, new byte[35]);
+            sent.MessageSetList.Add(new NMessageSet(0x8229, 3000));
+            sent.MessageSetList.Add(new NMessageSet(0x0402, 0xFFFF00 + 0x12));
+
+            NPacket read = NPacket.Decode(sent.Encode());
+
+            Assert.Equal(sent.Command.PacketNumber, read.Command.PacketNumber);
+            Assert.Equal(35, read.MessageSetList[0].Structure.Length);
+            Assert.Equal(new[] { 3000, 0xFFFF12 }, read.MessageSetList.Skip(1).Select(m => m.MsgValue));
+            Assert.Equal("20.00.01", read.Da.ToString());
+            Assert.Equal(Indoor.Key, NAddress.Parse(Indoor.ToString()).Key);
+        }
+
+        [Fact]
+        public void RecordWrittenBySaveRawDataReplaysIntoTheSameEntities()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-record-" + Guid.NewGuid().ToString("N"));
+            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
+            recorder.Initialize();
+            DateTime t = DateTime.Now;
+            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(FromUnit(new NMessageSet(0x40BD, 1)), t));
+            recorder.SavePacket("NOISE/", new BytesReceiveEventArgs(new byte[] { 0x01, 0x02 }, t.AddMilliseconds(10)));
+            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(FromUnit(new NMessageSet(0x40D5, 0)), t.AddMilliseconds(20)));
+            recorder.Dispose();
+
+            SynchronizationContext.SetSynchronizationContext(null); // events on the thread pool, as in a program without a window
+            var replay = new FileCommunicator(recorder.RawDataFileName);
+            var entities = new List<DataEntity>();
+            replay.EntityReceived += (s, e) => { lock (entities) entities.Add(e.DataEntity); };
+            Assert.True(replay.Open());
+            for (int i = 0; i < 100 && entities.Count < 2; i++) Thread.Sleep(100);
+            replay.Close();
+
+            lock (entities)
+            {
+                Assert.Equal("Enable", entities.First(e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED").TextValue);
+                Assert.Equal("Disable", entities.First(e => e.ID == "ENUM_IN_ENTER_ROOM_CONTROL_USED").TextValue);
+            }
+            Directory.Delete(folder, true);
+        }
+    }
+}
