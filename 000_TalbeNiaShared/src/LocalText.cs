@@ -65,6 +65,17 @@ namespace TalbeNia.Shared
             return GetAppText(key);
         }
 
+        /// <summary>Makes a shipped table the one in force, in the settings and from now on.</summary>
+        public static void SetLanguage(string language)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("Language");
+            config.AppSettings.Settings.Add("Language", language);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+            _instance = null;
+        }
+
         /// <summary>Sets the calling thread's UI culture to the language in force.</summary>
         public static void SetLanguageByCurrentOption()
         {

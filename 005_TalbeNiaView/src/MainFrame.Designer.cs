@@ -1190,5 +1190,6 @@ namespace TalbeNia.View
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainView_Toolbars_Dock_Area_Right;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainView_Toolbars_Dock_Area_Bottom;
 		private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainView_Toolbars_Dock_Area_Top;
+		private System.Windows.Forms.Timer FlickerTimer = new System.Windows.Forms.Timer();
 	}
 }

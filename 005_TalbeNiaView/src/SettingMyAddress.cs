@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using TalbeNia.Service;
 using TalbeNia.Shared;
+using NASA = TalbeNia.Shared.NASA;
 
 namespace TalbeNia.View
 {

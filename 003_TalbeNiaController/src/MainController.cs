@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using TalbeNia.Communicator;
+using TalbeNia.Service;
+using TalbeNia.Shared;
+using TalbeNia.Shared.NASA;
+using TalbeNia.View;
+
+namespace TalbeNia.Controller
+{
+    /// <summary>What the user asked for through the window.</summary>
+    public enum UserInterationState
+    {
+        Exit, About, Connect, SelectPort, SelectControlUnit, StartBackup, OpenRecordFile, ReplaySpeedUp, ReplaySpeedDown,
+        EmptyRoomControl, TestRunResult, FirmwareUpdate, HWTest, IndoorOptionWriter, AbnormalDataBackup
+    }
+
+    /// <summary>
+    /// Joins the main window to the services: turns the ribbon's tool clicks into user
+    /// interactions, opens the views, and shows the link's state in the window.
+    /// </summary>
+    public class MainController
+    {
+        private static readonly Dictionary<string, UserInterationState> ToolStates = new Dictionary<string, UserInterationState>
+        {
+            { "Close", UserInterationState.Exit },
+            { "AboutTalbeNia", UserInterationState.About },
+            { "Connect", UserInterationState.Connect },
+            { "MenuHome_SerialPort_Connect", UserInterationState.Connect },
+            { "Port Name", UserInterationState.SelectPort },
+            { "Control unit", UserInterationState.SelectControlUnit },
+            { "Start Backup", UserInterationState.StartBackup },
+            { "Open Record File", UserInterationState.OpenRecordFile },
+            { "SpeedUp", UserInterationState.ReplaySpeedUp },
+            { "SpeedDown", UserInterationState.ReplaySpeedDown },
+            { "Control Unoccupied Room", UserInterationState.EmptyRoomControl },
+            { "Control Occupied Room", UserInterationState.EmptyRoomControl },
+            { "Auto Start Up Result", UserInterationState.TestRunResult },
+            { "UART_Update", UserInterationState.FirmwareUpdate },
+            { "HWTest", UserInterationState.HWTest },
+            { "IndoorOptionWriter", UserInterationState.IndoorOptionWriter },
+            { "Abnormal Data Backup", UserInterationState.AbnormalDataBackup }
+        };
+
+        private readonly UserInfo _user;
+
+        public MainFrame MainFrame { get; private set; }
+
+        /// <summary>Raised for each interaction, before it is carried out.</summary>
+        public event EventHandler<UserInteractionEventArgs> UserInteraction;
+
+        public MainController(MainFrame mainFrame, UserInfo user)
+        {
+            MainFrame = mainFrame;
+            _user = user;
+            MainFrame._uiRibbonManager.ToolClick += ToolClick;
+            MainFrame.ApplicationMenuDropping += (s, e) => FillPortList();
+            MainFrame.FormClosed += (s, e) => ServiceManager.CommunicationService.Close();
+            ServiceManager.CommunicationService.StatusChanged += (s, e) => ShowLinkState();
+            ServiceManager.DeviceUnitService.DeviceAdded += DeviceAdded;
+            MainFrame.DisplayVersionAtStatusBar(ServiceManager.ConfigService.Version);
+            MainFrame.DisplayCOMPortAtStatusBar("COM" + ServiceManager.ConfigService.SelectedPort);
+            MainFrame.ShowStatusCommunication(CommunicationStatusColor.Stop);
+        }
+
+        private UltraToolbarsManager Ribbon
+        {
+            get { return MainFrame._uiRibbonManager; }
+        }
+
+        private void ToolClick(object sender, ToolClickEventArgs e)
+        {
+            UserInterationState state;
+            if (!ToolStates.TryGetValue(e.Tool.Key, out state)) return;
+            object parameter = e.ListToolItem != null ? e.ListToolItem.Key : null;
+            if (e.Tool is ComboBoxTool) parameter = ((ComboBoxTool)e.Tool).Value;
+            Handle(new UserInteractionEventArgs(state, parameter));
+        }
+
+        /// <summary>Carries out one interaction.</summary>
+        public void Handle(UserInteractionEventArgs e)
+        {
+            if (UserInteraction != null) UserInteraction(this, e);
+            switch (e.State)
+            {
+                case UserInterationState.Exit:
+                    MainFrame.Close();
+                    break;
+                case UserInterationState.About:
+                    AboutBox about = new AboutBox(_user, ServiceManager.ConfigService.Version);
+                    about.RestartRequesting += (s, a) => Application.Restart();
+                    about.ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.Connect:
+                    ToggleLink();
+                    break;
+                case UserInterationState.SelectPort:
+                    if (e.Parameter == null) break;
+                    ServiceManager.ConfigService.SelectedPort = int.Parse((string)e.Parameter);
+                    MainFrame.DisplayCOMPortAtStatusBar("COM" + ServiceManager.ConfigService.SelectedPort);
+                    break;
+                case UserInterationState.SelectControlUnit:
+                    if (e.Parameter != null)
+                        ServiceManager.ControlLayerService.SelectedControlUnit = new ControlUnit(NAddress.Parse((string)e.Parameter));
+                    break;
+                case UserInterationState.StartBackup:
+                    ToggleBackup();
+                    break;
+                case UserInterationState.OpenRecordFile:
+                    OpenRecordFile();
+                    break;
+                case UserInterationState.ReplaySpeedUp:
+                case UserInterationState.ReplaySpeedDown:
+                    ChangeReplaySpeed(e.State == UserInterationState.ReplaySpeedUp);
+                    break;
+                case UserInterationState.EmptyRoomControl:
+                    new EmptyRoomControlDialog().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.TestRunResult:
+                    new TestRunResultDialog().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.FirmwareUpdate:
+                    new UARTUpdateView().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.HWTest:
+                    new HWTestView().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.IndoorOptionWriter:
+                    OpenIndoorOptionWriter();
+                    break;
+                case UserInterationState.AbnormalDataBackup:
+                    new OutdoorEepromHistoryView().ShowDialog(MainFrame);
+                    break;
+            }
+        }
+
+        /// <summary>The port list of the application menu: COM1 to COM16, the chosen one selected.</summary>
+        private void FillPortList()
+        {
+            ListTool ports = (ListTool)Ribbon.Tools["Port Name"];
+            ports.ListToolItems.Clear();
+            for (int n = 1; n <= 16; n++)
+                ports.ListToolItems.Add(n.ToString(), "COM" + n);
+            ports.SelectedItemIndex = ServiceManager.ConfigService.SelectedPort - 1;
+        }
+
+        private bool IsSerialLinkOpen
+        {
+            get { return ServiceManager.CommunicationService.Communicator is SerialCommunicator; }
+        }
+
+        /// <summary>Connects to the chosen port and asks for the layer, or disconnects.</summary>
+        private void ToggleLink()
+        {
+            if (IsSerialLinkOpen)
+            {
+                ServiceManager.CommunicationService.Close();
+                return;
+            }
+            if (!ServiceManager.StartProject(CommunicationType.Serial))
+            {
+                MessageBox.Show(MainFrame, LocalText.GetInstance().GetAppText("DlgUARTUpdate_FailOpenSerialPort") + " COM" + ServiceManager.ConfigService.SelectedPort,
+                    LocalText.GetInstance().GetAppText("Idiom_ProgramName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            new SettingMyAddress(MainFrame).ShowDialog(MainFrame);
+        }
+
+        /// <summary>Shows the link in the window: the connect captions, the status image and, on closing, the layer.</summary>
+        private void ShowLinkState()
+        {
+            string caption = LocalText.GetInstance().GetAppText(IsSerialLinkOpen ? "Idiom_Disconnect" : "Idiom_Connect");
+            Ribbon.Tools["Connect"].SharedProps.Caption = caption;
+            Ribbon.Tools["MenuHome_SerialPort_Connect"].SharedProps.Caption = caption;
+            bool open = ServiceManager.CommunicationService.Status == CommunicationStatus.Connected;
+            MainFrame.ShowStatusCommunication(open ? CommunicationStatusColor.Connected : CommunicationStatusColor.Disconnected);
+            Ribbon.Tools["Start Backup"].SharedProps.Caption = LocalText.GetInstance().GetAppText("MenuBackup_Network_Start");
+            ((ComboBoxTool)Ribbon.Tools["Control unit"]).ValueList.ValueListItems.Clear();
+            if (!open)
+            {
+                MainFrame.ResetNetworkPositionLayer();
+                MainFrame.ResetMainTitle();
+            }
+        }
+
+        private void DeviceAdded(object sender, DeviceAddedEventArgs e)
+        {
+            if (e.Device.Address.Class != NAddress.AddressClass.OutdoorUnit) return;
+            ComboBoxTool controlUnits = (ComboBoxTool)Ribbon.Tools["Control unit"];
+            controlUnits.ValueList.ValueListItems.Add(e.Device.Address.ToString(), e.Device.Address.ToString());
+            controlUnits.Value = ServiceManager.ControlLayerService.SelectedControlUnit.Address.ToString();
+        }
+
+        /// <summary>Starts recording the link's traffic to a record file under the record folder, or stops it.</summary>
+        private void ToggleBackup()
+        {
+            SerialCommunicator serial = ServiceManager.CommunicationService.Communicator as SerialCommunicator;
+            if (serial == null) return;
+            if (serial.SaveRawDataInstance == null)
+            {
+                serial.StartBackup(new BackupInfo
+                {
+                    ModelKey = ServiceManager.CurrentProject.Key,
+                    ModelName = ServiceManager.CurrentProject.RegionalName,
+                    Version = ServiceManager.ConfigService.Version,
+                    BackupDirectory = Path.Combine(ServiceManager.ConfigService.GetRecordFolderPath(), "RecordData")
+                });
+                Ribbon.Tools["Start Backup"].SharedProps.Caption = LocalText.GetInstance().GetAppText("MenuBackup_Network_Stop");
+            }
+            else
+            {
+                serial.StopBackup();
+                Ribbon.Tools["Start Backup"].SharedProps.Caption = LocalText.GetInstance().GetAppText("MenuBackup_Network_Start");
+            }
+        }
+
+        private void OpenRecordFile()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Record (*.ndvr)|*.ndvr|*.*|*.*" })
+            {
+                if (dialog.ShowDialog(MainFrame) != DialogResult.OK) return;
+                if (ServiceManager.ReplayService.Open(dialog.FileName))
+                {
+                    MainFrame.DisplayMainTitle(dialog.FileName);
+                    Ribbon.Tools["SpeedLabel"].SharedProps.Caption = "x" + ServiceManager.ReplayService.ReplaySpeed;
+                }
+            }
+        }
+
+        private void ChangeReplaySpeed(bool faster)
+        {
+            if (!(ServiceManager.CommunicationService.Communicator is FileCommunicator)) return;
+            int speed = ServiceManager.ReplayService.ReplaySpeed;
+            ServiceManager.ReplayService.ReplaySpeed = faster ? Math.Min(64, speed * 2) : Math.Max(1, speed / 2);
+            Ribbon.Tools["SpeedLabel"].SharedProps.Caption = "x" + ServiceManager.ReplayService.ReplaySpeed;
+        }
+
+        /// <summary>With no link up, asks first whether to write over a direct one-to-one link, and opens it.</summary>
+        private void OpenIndoorOptionWriter()
+        {
+            bool direct = false;
+            if (ServiceManager.CommunicationService.Status != CommunicationStatus.Connected)
+            {
+                OptionStartSelectDialog start = new OptionStartSelectDialog();
+                start.ShowDialog(MainFrame);
+                direct = start.IsDirectCommOK && ServiceManager.StartProject(CommunicationType.Serial);
+            }
+            new IndoorOptionWritingView(_user) { IsDirectComm = direct }.ShowDialog(MainFrame);
+        }
+    }
+}

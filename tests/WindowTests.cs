@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using TalbeNia.Controller;
+using TalbeNia.Shared;
+using TalbeNia.View;
+using Xunit;
+
+namespace TalbeNia.Tests
+{
+    public class WindowTests
+    {
+        /// <summary>Every control of a control tree.</summary>
+        internal static IEnumerable<Control> All(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+        }
+
+        /// <summary>Runs the action, closing the first dialog of the given type it opens, and returns that dialog.</summary>
+        internal static T CloseWhenShown<T>(System.Action action) where T : Form
+        {
+            T shown = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                shown = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (shown != null) { timer.Stop(); shown.Close(); }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
+        }
+
+        [Fact]
+        public void WindowStartsWithItsRibbonAndAToolClickOpensItsView()
+        {
+            RuleFiles.Install();
+            MainFrame main = new MainFrame();
+            MainController controller = new MainController(main, UserInfo.None);
+            main.Show();
+            var interactions = new List<UserInterationState>();
+            controller.UserInteraction += (s, e) => interactions.Add(e.State);
+
+            Assert.Equal(new[] { "Home", "Trend Graph", "Replay", "Add-On", "Help" }, main._uiRibbonManager.Ribbon.Tabs.Select(t => t.Caption));
+
+            Button about = All(main).OfType<Button>().First(b => b.Text == LocalText.GetInstance().GetAppText("MenuHelp_About_Program"));
+            Control page = about;
+            while (!(page is TabPage)) page = page.Parent;
+            ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+            AboutBox shown = CloseWhenShown<AboutBox>(about.PerformClick);
+
+            Assert.NotNull(shown);
+            Assert.Equal(UserInterationState.About, Assert.Single(interactions));
+            main.Dispose();
+        }
+    }
+}
