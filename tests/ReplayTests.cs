@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using TalbeNia.Communicator;
+using TalbeNia.Service;
+using TalbeNia.Shared;
+using TalbeNia.Shared.NASA;
+using Xunit;
+
+namespace TalbeNia.Tests
+{
+    public class ReplayTests
+    {
+        public ReplayTests()
+        {
+            RuleFiles.Install();
+        }
+
+        /// <summary>A record made by the program's recorder: unit 20.00.01 reports room control used, 0.2 s apart.</summary>
+        internal static string MakeRecord(string folder, params int[] values)
+        {
+            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S NASA", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
+            recorder.Initialize();
+            DateTime t = DateTime.Now;
+            for (int i = 0; i < values.Length; i++)
+                recorder.SavePacket("RCV/", new BytesReceiveEventArgs(CommunicatorTests.FromUnit(new NMessageSet(0x40BD, values[i]), new NMessageSet(0x4217, i)), t.AddMilliseconds(200 * i)));
+            recorder.Dispose();
+            return recorder.RawDataFileName;
+        }
+
+        private static double Step(DeviceUnit unit)
+        {
+            return unit == null || !unit.DataEntities.ContainsKey("VAR_IN_EEV_VALUE") ? -1 : unit.DataEntities["VAR_IN_EEV_VALUE"].NumericValue;
+        }
+
+        [Fact]
+        public void RecordOpensPlaysPausesAndResumesIntoTheUnits()
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            string record = MakeRecord(folder, 1, 1, 1, 1, 1, 1, 1, 0);
+            ReplayService replay = ServiceManager.ReplayService;
+            Func<DeviceUnit> unit = () => ServiceManager.DeviceUnitService.FindDeviceUnits(NAddress.AddressClass.Indoor).FirstOrDefault();
+
+            Assert.True(replay.Open(record));
+            Assert.True(replay.EndTime > replay.StartTime);
+            for (int i = 0; i < 50 && Step(unit()) < 0; i++) Thread.Sleep(100);
+            replay.Pause();
+            Thread.Sleep(1500); // the line already read still plays
+            double paused = Step(unit());
+            Thread.Sleep(1500);
+            Assert.Equal(paused, Step(unit()));
+            Assert.True(paused < 7);
+
+            replay.Start();
+            for (int i = 0; i < 100 && Step(unit()) < 7; i++) Thread.Sleep(100);
+            Assert.Equal(7, Step(unit()));
+            Assert.Equal("Disable", unit().DataEntities["ENUM_IN_EMPTY_ROOM_CONTROL_USED"].TextValue);
+            replay.Close();
+            Assert.Equal(CommunicationStatus.Disconnected, ServiceManager.CommunicationService.Status);
+
+            Assert.True(replay.Open(record));
+            replay.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AFileThatIsNotARecordIsRefused()
+        {
+            string notARecord = Path.GetTempFileName();
+            File.WriteAllText(notARecord, "just text\r\n");
+
+            Form message = WindowTests.CloseWhenShown<Form>(() => Assert.False(ServiceManager.ReplayService.Open(notARecord)));
+
+            Assert.NotNull(message);
+            File.Delete(notARecord);
+        }
+    }
+}
