@@ -16,7 +16,7 @@ namespace TalbeNia.Controller
     public enum UserInterationState
     {
         Exit, About, Connect, SelectPort, SelectControlUnit, StartBackup, OpenRecordFile, ReplaySpeedUp, ReplaySpeedDown,
-        EmptyRoomControl, TestRunResult, FirmwareUpdate, HWTest, IndoorOptionWriter, AbnormalDataBackup
+        EmptyRoomControl, TestRunResult, FirmwareUpdate, HWTest, IndoorOptionWriter, AbnormalDataBackup, AddressChange, EHSUpload
     }
 
     /// <summary>
@@ -43,8 +43,12 @@ namespace TalbeNia.Controller
             { "UART_Update", UserInterationState.FirmwareUpdate },
             { "HWTest", UserInterationState.HWTest },
             { "IndoorOptionWriter", UserInterationState.IndoorOptionWriter },
-            { "Abnormal Data Backup", UserInterationState.AbnormalDataBackup }
+            { "Abnormal Data Backup", UserInterationState.AbnormalDataBackup },
+            { "RawdataViewer", UserInterationState.AddressChange }
         };
+
+        /// <summary>The EHS types whose upload pane is open, found from the model numbers the units report.</summary>
+        private readonly HashSet<EHSEvents> _ehsPanes = new HashSet<EHSEvents>();
 
         private readonly UserInfo _user;
 
@@ -124,6 +128,8 @@ namespace TalbeNia.Controller
                     new TestRunResultDialog().ShowDialog(MainFrame);
                     break;
                 case UserInterationState.FirmwareUpdate:
+                    // The update talks to the unit's boot loader over the port itself.
+                    ServiceManager.CommunicationService.Close();
                     new UARTUpdateView().ShowDialog(MainFrame);
                     break;
                 case UserInterationState.HWTest:
@@ -134,6 +140,12 @@ namespace TalbeNia.Controller
                     break;
                 case UserInterationState.AbnormalDataBackup:
                     new OutdoorEepromHistoryView().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.AddressChange:
+                    new AddressChangeView().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.EHSUpload:
+                    new EHSUploadDialog((EHSEvents)e.Parameter).ShowDialog(MainFrame);
                     break;
             }
         }
@@ -182,6 +194,8 @@ namespace TalbeNia.Controller
             ((ComboBoxTool)Ribbon.Tools["Control unit"]).ValueList.ValueListItems.Clear();
             if (!open)
             {
+                MainFrame.RemoveDynamicPanel();
+                _ehsPanes.Clear();
                 MainFrame.ResetNetworkPositionLayer();
                 MainFrame.ResetMainTitle();
             }
@@ -189,10 +203,32 @@ namespace TalbeNia.Controller
 
         private void DeviceAdded(object sender, DeviceAddedEventArgs e)
         {
+            if (e.Device.Address.Class == NAddress.AddressClass.ExtendedIndoorUnit_X20)
+                e.Device.EntityUpdated += (s, a) => AddEHSPanes(a.DataEntity);
             if (e.Device.Address.Class != NAddress.AddressClass.OutdoorUnit) return;
             ComboBoxTool controlUnits = (ComboBoxTool)Ribbon.Tools["Control unit"];
             controlUnits.ValueList.ValueListItems.Add(e.Device.Address.ToString(), e.Device.Address.ToString());
             controlUnits.Value = ServiceManager.ControlLayerService.SelectedControlUnit.Address.ToString();
+        }
+
+        /// <summary>On a live link, a pane per EHS type found, whose button opens the upload for that type.</summary>
+        private void AddEHSPanes(DataEntity entity)
+        {
+            if (entity.ID != "VAR_in_model_information" || !IsSerialLinkOpen) return;
+            double model = entity.NumericValue;
+            var types = new List<EHSEvents>();
+            if (model >= 115 && model <= 116) types.Add(EHSEvents.EHSMonoInstall);
+            if (model == 117) types.Add(EHSEvents.EHSTDMPlusInstall);
+            if (model >= 110 && model <= 119) types.Add(EHSEvents.EHSLowTempInstall);
+            if (model >= 120 && model <= 129) types.Add(EHSEvents.EHSHighTempInstall);
+            foreach (EHSEvents type in types)
+            {
+                if (!_ehsPanes.Add(type)) continue;
+                Button upload = new Button { Text = LocalText.GetInstance().GetDomainText("EHSImportDialogUpload"), Dock = DockStyle.Top };
+                upload.Click += (s, a) => Handle(new UserInteractionEventArgs(UserInterationState.EHSUpload, type));
+                MainFrame.AddPanel(new Infragistics.Win.UltraWinDock.DockableControlPane(type.ToString(), "EHS " + type, upload),
+                    Infragistics.Win.UltraWinDock.DockedLocation.DockedLeft);
+            }
         }
 
         /// <summary>Starts recording the link's traffic to a record file under the record folder, or stops it.</summary>

@@ -48,11 +48,24 @@ namespace TalbeNia.Service
             // ProgressChanged runs on the thread that started the worker, so handlers can touch
             // the UI; the feedback object travels in UserState, and the percentage argument is
             // always 0 here.
+            SystemFeedbackArgs lastFeedback = null;
             _updateWorker.ProgressChanged += (sender, e) =>
             {
+                lastFeedback = e.UserState as SystemFeedbackArgs;
                 if (this.SystemFeedbackReceived != null)
                 {
                     this.SystemFeedbackReceived(this, e.UserState as SystemFeedbackArgs);
+                }
+            };
+            // However the update ends, its last message goes out again as DownloadCompleted,
+            // which unlocks the view.
+            _updateWorker.RunWorkerCompleted += (sender, e) =>
+            {
+                string message = e.Error != null ? LocalText.GetInstance().GetAppText("DlgUARTUpdate_Fail") + " " + e.Error.Message
+                    : lastFeedback != null ? lastFeedback.SystemMessage : string.Empty;
+                if (this.SystemFeedbackReceived != null)
+                {
+                    this.SystemFeedbackReceived(this, new SystemFeedbackArgs(message, SystemFeedbackContext.DownloadCompleted, null, e.Error == null && lastFeedback != null ? lastFeedback.Progress : 0));
                 }
             };
             _updateWorker.WorkerReportsProgress = true;

@@ -143,7 +143,7 @@ namespace TalbeNia.View
 
             SetupIndoorListView();
 
-            var response = ServiceManager.DeviceUnitService.FindDeviceUnits(NAddress.AddressClass.OutdoorUnit);
+            var response = ServiceManager.DeviceUnitService.FindDeviceUnits(NAddress.AddressClass.Indoor);
 
             ServiceManager.EEPROMWriteService.SystemFeedbackReceived += EEPROMWriteService_SystemFeedbackReceived;
 
@@ -282,14 +282,14 @@ namespace TalbeNia.View
         }
 
         /// <summary>
-        /// Only outdoor units on the channel of the currently selected control unit are tracked.
+        /// Only indoor units on the channel of the currently selected control unit are tracked.
         /// Keys already known are ignored, so repeated add events do not create duplicate rows or
         /// handlers.
         /// </summary>
         private void DeviceUnitService_DeviceAdded(object sender,
                            DeviceAddedEventArgs e)
         {
-            if (e.Device.Address.Class == NAddress.AddressClass.OutdoorUnit &&
+            if (e.Device.Address.Class == NAddress.AddressClass.Indoor &&
                 e.Device.Address.Channel == ServiceManager.ControlLayerService.SelectedControlUnit.Address.Channel)
             {
                
@@ -829,8 +829,8 @@ namespace TalbeNia.View
                     }
                 }
                 
-                // This is the last point where `task` is reassigned. The installation tasks below
-                // clear the flag on this task but do not replace it.
+                // Each task queued becomes `task`, so the next one clears its reset flag and only
+                // the last task resets the unit.
                 task = subTask;
                 ServiceManager.EEPROMWriteService.PushTask(subTask);
             }
@@ -866,6 +866,7 @@ namespace TalbeNia.View
                     }
                 }
 
+                task = subTask;
                 ServiceManager.EEPROMWriteService.PushTask(subTask);
             }
 

@@ -37,7 +37,7 @@ namespace TalbeNia.View
 
         private void _uiOKButton_Click(object sender, EventArgs e)
         {
-            if (cb_McuID.Text.Equals(string.Empty) && cb_McuPort.Text.Equals(string.Empty))
+            if (cb_McuID.Text.Equals(string.Empty) || cb_McuPort.Text.Equals(string.Empty))
             {
                 return;
             }

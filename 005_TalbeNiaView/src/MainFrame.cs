@@ -114,20 +114,6 @@ namespace TalbeNia.View
 		/// <param name="dock"></param>
         public void AddPanel(DockableControlPane dockableControlPane, DockedLocation dock)
         {
-            // A pane is tracked for RemoveDynamicPanel only while the link is Connected, Receiving
-            // or Resend.
-            if (ServiceManager.CommunicationService.Status == CommunicationStatus.Connected
-                || ServiceManager.CommunicationService.Status == CommunicationStatus.Receiving
-                || ServiceManager.CommunicationService.Status == CommunicationStatus.Resend)
-            {
-                // The caption check is case-sensitive, and DockAreaPane is tested before the pane
-                // is added below, so a pane not yet placed in an area is never tracked.
-                if (dockableControlPane.Text.Contains("EHS") == true && dockableControlPane.DockAreaPane != null)
-                {
-                    this.LstofDynamicTabs.Add(dockableControlPane);
-                }
-            }
-				
             // Existed
             DockAreaPane dockAreaPane = null;
             // Reuses the first dock area at the requested location, so every pane for one location
@@ -153,6 +139,19 @@ namespace TalbeNia.View
 
             // The pane goes into the dock area first and is then registered with the dock manager.
             dockAreaPane.Panes.Add(dockableControlPane);
+
+            // A pane is tracked for RemoveDynamicPanel only while the link is Connected, Receiving
+            // or Resend.
+            if (ServiceManager.CommunicationService.Status == CommunicationStatus.Connected
+                || ServiceManager.CommunicationService.Status == CommunicationStatus.Receiving
+                || ServiceManager.CommunicationService.Status == CommunicationStatus.Resend)
+            {
+                // The caption check is case-sensitive; the pane has just been placed in its area.
+                if (dockableControlPane.Text.Contains("EHS") == true && dockableControlPane.DockAreaPane != null)
+                {
+                    this.LstofDynamicTabs.Add(dockableControlPane);
+                }
+            }
 
             this._ultraDockManager.ControlPanes.Add(dockableControlPane);
         }

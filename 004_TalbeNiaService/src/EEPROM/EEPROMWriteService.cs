@@ -303,7 +303,8 @@ namespace TalbeNia.Service.EEPROM
 
             CrpResult thisResult = ServiceManager.CommunicationService.NSend(requestPacket);
 
-            if (thisResult.State != CrpState.Success)
+            // Until the unit answers, the user chooses to send again (Retry) or to stop (Cancel).
+            while (thisResult.State != CrpState.Success)
             {
                 thisTask.NotifyMessage = new NotifyMessageEventArgs(TaskStatus.NoAckFailed, 
                     true, 
@@ -318,12 +319,10 @@ namespace TalbeNia.Service.EEPROM
 
                 if (thisTask.NotifyMessage.UserChoice == UserChoiceInException.Cancel)
                 {
-                    if (_addressChangeFinished != null)
-                    {
-                        _addressChangeFinished(this, new EventArgs());
-                    }
+                    _queueWorkerThread.ReportProgress(2, thisTask);
                     return;
                 }
+                thisResult = ServiceManager.CommunicationService.NSend(requestPacket);
             }
 
             // Reports completion only when nothing else is queued, so a batch of address changes
