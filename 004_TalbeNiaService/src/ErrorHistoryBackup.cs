@@ -226,7 +226,7 @@ namespace TalbeNia.Service
                     _excelWriter.Write("\t\t\t\t\t");
                     // The tab count after the group label sets where the next group label starts.
                     // It has to follow the number of columns in the outdoor block below.
-                    _excelWriter.Write("[OutUnit1]"); for (int i = 0; i < 53; i++) _excelWriter.Write("\t");
+                    _excelWriter.Write("[OutUnit1]"); for (int i = 0; i < 52; i++) _excelWriter.Write("\t");
 
                     for (int j = 1; j <= indoorUnitNo; j++)
                     {
@@ -1078,13 +1078,13 @@ namespace TalbeNia.Service
                 {
                     str = LocalText.GetInstance().GetDomainText("Idiom_OpHeat");
                 }
-                else if ((temp & 2) == 2)
-                {
-                    str = LocalText.GetInstance().GetDomainText("Idiom_OpCool");
-                }
                 else if ((temp & 6) == 6)
                 {
                     str = LocalText.GetInstance().GetDomainText("Idiom_OpDry");
+                }
+                else if ((temp & 2) == 2)
+                {
+                    str = LocalText.GetInstance().GetDomainText("Idiom_OpCool");
                 }
                 else if ((temp & 8) == 8)
                 {

@@ -1,0 +1,79 @@
+using System.Linq;
+using System.Windows.Forms;
+using TalbeNia.Service;
+using TalbeNia.Shared.NASA;
+using TalbeNia.View;
+using Xunit;
+
+namespace TalbeNia.Tests
+{
+    [Collection("StandIn")]
+    public class RoomTests
+    {
+        internal static DeviceUnit Unit(string address)
+        {
+            return ServiceManager.DeviceUnitService.DeviceUnits.FirstOrDefault(u => u.Address.ToString() == address);
+        }
+
+        internal static double Value(string address, string id)
+        {
+            DeviceUnit unit = Unit(address);
+            return unit != null && unit.DataEntities.ContainsKey(id) ? unit.DataEntities[id].NumericValue : double.NaN;
+        }
+
+        internal static string Text(string address, string id)
+        {
+            DeviceUnit unit = Unit(address);
+            return unit != null && unit.DataEntities.ContainsKey(id) ? unit.DataEntities[id].TextValue : null;
+        }
+
+        [Fact]
+        public void UnoccupiedRoomControlAppliedThroughTheDialogComesBackFromTheUnits()
+        {
+            StandIn.Connect();
+            Assert.True(Ui.WaitFor(() => Unit("20.00.00") != null && Unit("20.00.01") != null));
+            EmptyRoomControlDialog dialog = new EmptyRoomControlDialog();
+            ListView units = Ui.Field<ListView>(dialog, "_uiDeviceListView");
+            foreach (ListViewItem item in units.Items)
+                item.Checked = ((NAddress)item.Tag).Address <= 1;
+            Ui.Field<RadioButton>(dialog, "_uiRadioUsed").Checked = true;
+            Ui.Field<ComboBox>(dialog, "_uiOperationComboBox").SelectedIndex = 1;
+            Ui.Field<ComboBox>(dialog, "_uiFanSpeedComboBox").SelectedIndex = 2;
+            TextBox temperature = Ui.Field<TextBox>(dialog, "_uiTempTextBox");
+
+            temperature.Text = "40";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiApplyButton_Click")));
+
+            temperature.Text = "26";
+            Ui.Click(dialog, "_uiApplyButton_Click");
+            Assert.True(Ui.WaitFor(() => Value("20.00.00", "VAR_in_Empty_Room_Set_Temp") == 26 && Value("20.00.01", "VAR_in_Empty_Room_Set_Temp") == 26));
+            Assert.Equal("Enable", Text("20.00.01", "ENUM_IN_EMPTY_ROOM_CONTROL_USED"));
+            Assert.NotEqual(26, Value("20.00.02", "VAR_in_Empty_Room_Set_Temp"));
+            dialog.Dispose();
+        }
+
+        [Fact]
+        public void HardwareTestShowsSuccessFromTheUnitAndFailureWithoutOne()
+        {
+            StandIn.Connect();
+            HWTestView view = new HWTestView();
+            Label response = Ui.Field<Label>(view, "_response");
+            Ui.Click(view, "_uiApplyFan_Click");
+            Assert.Equal("Success", response.Text);
+
+            ServiceManager.CommunicationService.Close();
+            Ui.Click(view, "_uiApplyFan_Click");
+            Assert.StartsWith("Fail", response.Text);
+            view.Dispose();
+        }
+
+        [Fact]
+        public void TestRunResultTableFillsFromTheReportedInspectionResults()
+        {
+            StandIn.Connect();
+            var table = ServiceManager.ReportDataService.TestRunResultDataSet.TestRunResultTable;
+            Assert.True(Ui.WaitFor(() => table.Columns.Contains("10.00.00") && table.Rows.Find("AutoCheck_SvcValve") != null));
+            Assert.Contains((string)table.Rows.Find("AutoCheck_SvcValve")["10.00.00"], new[] { "OK", "NG" });
+        }
+    }
+}
