@@ -1,0 +1,66 @@
+using System.Linq;
+using System.Windows.Forms;
+using TalbeNia.Service;
+using TalbeNia.Service.EEPROM;
+using TalbeNia.Shared;
+using TalbeNia.Shared.NASA;
+using TalbeNia.View;
+using Xunit;
+
+namespace TalbeNia.Tests
+{
+    [Collection("StandIn")]
+    public class OptionsTests
+    {
+        [Fact]
+        public void OptionCodeWrittenThroughTheViewIsStoredInTheUnitsAndABadCodeIsRefused()
+        {
+            StandIn.Connect();
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.00") != null && RoomTests.Unit("20.00.01") != null));
+            IndoorOptionWritingView view = new IndoorOptionWritingView(UserInfo.None);
+            foreach (ListViewItem item in view._uiDeviceListView.Items)
+                item.Checked = ((NAddress)item.Tag).Address <= 1;
+
+            view._maskedTextBox_Product0.Text = "1A2";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(view, "_uiWriteButton_Click")));
+
+            string[] code = { "1A2B3", "C4D5E", "6F708", "192A3" };
+            view._maskedTextBox_Product0.Text = code[0];
+            view._maskedTextBox_Product1.Text = code[1];
+            view._maskedTextBox_Product2.Text = code[2];
+            view._maskedTextBox_Product3.Text = code[3];
+            Ui.Click(view, "_uiWriteButton_Click");
+
+            string written = string.Join("-", code);
+            Assert.True(Ui.WaitFor(() => RoomTests.Text("20.00.00", "STR_ad_option_basic") == written
+                && RoomTests.Text("20.00.01", "STR_ad_option_basic") == written, 60000));
+            Assert.NotEqual(written, RoomTests.Text("20.00.02", "STR_ad_option_basic"));
+            view.Dispose();
+        }
+
+        private static int ChangeAddress(string from, int to, UserChoiceInException[] choices)
+        {
+            bool finished = false;
+            int prompts = 0;
+            var task = new AddressChangeTask { Destination = NAddress.Parse(from), AddressToChange = to };
+            task.NotifyMessageSending += (s, e) => e.UserChoice = choices[prompts++];
+            System.EventHandler done = (s, e) => finished = true;
+            ServiceManager.EEPROMWriteService.AddressChangeFinished += done;
+            ServiceManager.EEPROMWriteService.PushTask(task);
+            Assert.True(Ui.WaitFor(() => finished, 30000));
+            ServiceManager.EEPROMWriteService.AddressChangeFinished -= done;
+            return prompts;
+        }
+
+        [Fact]
+        public void AddressChangeMovesTheUnitAndASilentUnitAsksToRetryOrCancel()
+        {
+            StandIn.Connect();
+            Assert.Equal(0, ChangeAddress("20.00.02", 0x05, null));
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.05") != null));
+            Assert.Equal(0, ChangeAddress("20.00.05", 0x02, null));
+
+            Assert.Equal(2, ChangeAddress("20.00.30", 0x06, new[] { UserChoiceInException.Retry, UserChoiceInException.Cancel }));
+        }
+    }
+}
