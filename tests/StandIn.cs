@@ -56,6 +56,13 @@ namespace TalbeNia.Tests
             }
         }
 
+        /// <summary>Stops the stand-in from answering (SIGSTOP) or lets it go on (SIGCONT).</summary>
+        public static void Silence(bool silent)
+        {
+            string unit = File.ReadAllLines(Path.Combine(Folder, "COM7.pids"))[1];
+            Process.Start("kill", (silent ? "-STOP " : "-CONT ") + unit).WaitForExit();
+        }
+
         /// <summary>Opens the live link to the stand-in as Connect does, on this thread as the window's thread.</summary>
         public static void Connect()
         {

@@ -33,7 +33,7 @@ namespace C1.C1Excel
                     while (reader.Read())
                     {
                         object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
+                        for (int i = 0; i < row.Length; i++) row[i] = reader.GetValue(i);
                         sheet.Rows.Add(row);
                     }
                     Sheets.Add(sheet);
@@ -55,7 +55,7 @@ namespace C1.C1Excel
         public XLCell GetCell(int row, int column)
         {
             object[] cells = Rows[row];
-            return new XLCell { Value = column < cells.Length && !(cells[column] is System.DBNull) ? cells[column] : null };
+            return new XLCell { Value = column < cells.Length ? cells[column] : null };
         }
     }
 
