@@ -38,6 +38,22 @@ namespace TalbeNia.Tests
             view.Dispose();
         }
 
+        [Fact]
+        public void EepromDataFileIsReadAndTheOutdoorDownloadAndResetAreSent()
+        {
+            var lines = "header\n0\tMODEL\t12\tfirst\n1;CAPA;34;second\n4\tFAN\t5\tafter a gap\n";
+            var items = ServiceManager.EEPROMWriteService.OpenDataFile(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(lines)));
+            Assert.Equal(new[] { "MODEL", "CAPA", "Empty", "Empty", "FAN" }, items.Select(i => i.Name));
+
+            StandIn.Connect();
+            ServiceManager.EEPROMWriteService.StartOutdoorDownload();
+            var read = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8098, 0));
+            Assert.Equal(1, read.ResponsePacket.MessageSetList[0].MsgValue);
+            ServiceManager.EEPROMWriteService.ResetUnit(new NAddress(0x10, 0, 0));
+            read = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8065, 0));
+            Assert.Equal(1, read.ResponsePacket.MessageSetList[0].MsgValue);
+        }
+
         private static int ChangeAddress(string from, int to, UserChoiceInException[] choices)
         {
             bool finished = false;

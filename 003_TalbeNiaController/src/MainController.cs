@@ -175,7 +175,7 @@ namespace TalbeNia.Controller
             }
             if (!ServiceManager.StartProject(CommunicationType.Serial))
             {
-                MessageBox.Show(MainFrame, LocalText.GetInstance().GetAppText("DlgUARTUpdate_FailOpenSerialPort") + " COM" + ServiceManager.ConfigService.SelectedPort,
+                MessageBox.Show(MainFrame, LocalText.GetInstance().GetAppText("DlgUARTUpdate_FailOpenSerialPort") + ServiceManager.ConfigService.SelectedPort,
                     LocalText.GetInstance().GetAppText("Idiom_ProgramName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }

@@ -98,7 +98,8 @@ namespace TalbeNia.Service
 
         private static string Setting(string name, string defaultValue)
         {
-            return ConfigurationManager.AppSettings[name] ?? defaultValue;
+            string value = ConfigurationManager.AppSettings[name];
+            return string.IsNullOrEmpty(value) ? defaultValue : value;
         }
 
         /// <summary>Where records and backups go: the setting RecordFolder, else Documents\TalbeNia.</summary>
