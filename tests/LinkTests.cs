@@ -11,11 +11,6 @@ namespace TalbeNia.Tests
     [Collection("StandIn")]
     public class LinkTests
     {
-        private static DeviceUnit Unit(string address)
-        {
-            return ServiceManager.DeviceUnitService.DeviceUnits.FirstOrDefault(u => u.Address.ToString() == address);
-        }
-
         [Fact]
         public void ConnectingFindsTheUnitsAndABackupReplaysIntoTheSameEntities()
         {
@@ -25,7 +20,7 @@ namespace TalbeNia.Tests
 
             StandIn.Connect();
             Assert.Equal(CommunicationStatus.Connected, ServiceManager.CommunicationService.Status);
-            Assert.True(Ui.WaitFor(() => Unit("20.00.01") != null && Unit("20.00.01").DataEntities.ContainsKey("VAR_in_model_information")));
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.01") != null && RoomTests.Unit("20.00.01").DataEntities.ContainsKey("VAR_in_model_information")));
             Assert.Equal("10.00.00", ServiceManager.ControlLayerService.SelectedControlUnit.Address.ToString());
             Assert.Contains(ServiceManager.DeviceUnitService.FindDeviceUnits(NAddress.AddressClass.Indoor), u => u.Address.ToString() == "20.00.02");
 
@@ -38,7 +33,7 @@ namespace TalbeNia.Tests
             string record = Directory.GetFiles(folder, "*.ndvr", SearchOption.AllDirectories).Single();
 
             Assert.True(ServiceManager.ReplayService.Open(record));
-            Assert.True(Ui.WaitFor(() => Unit("20.00.01") != null && Unit("20.00.01").DataEntities.ContainsKey("VAR_in_model_information")));
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.01") != null && RoomTests.Unit("20.00.01").DataEntities.ContainsKey("VAR_in_model_information")));
             ServiceManager.ReplayService.Close();
             Directory.Delete(folder, true);
         }
