@@ -31,6 +31,10 @@ namespace TalbeNia.View
             _uiPlayButton.Click += (s, e) => { IsPlayOn = !IsPlayOn; };
             _uiTrackBar.MouseUp += (s, e) => ServiceManager.ReplayService.ChangeTime(TimeAt(_uiTrackBar.Value));
             ServiceManager.ReplayService.Started += ReplayStarted;
+            ServiceManager.CommunicationService.StatusChanged += (s, e) =>
+            {
+                if (!(ServiceManager.CommunicationService.Communicator is FileCommunicator)) { _uiPlayButton.Enabled = false; IsPlayOn = false; }
+            };
             IsPlayOn = false;
         }
 
@@ -88,12 +92,7 @@ namespace TalbeNia.View
             _isPlayOn = false;
             _uiPlayButton.Enabled = true;
             IsPlayOn = true;
-            FileCommunicator replay = ServiceManager.CommunicationService.Communicator as FileCommunicator;
-            replay.RecordTimeStampReceived += (s, t) => CurrentTime = t.DateTime;
-            ServiceManager.CommunicationService.StatusChanged += (s, a) =>
-            {
-                if (ServiceManager.CommunicationService.Communicator != replay) { _isPlayOn = false; _uiPlayButton.Enabled = false; IsPlayOn = false; }
-            };
+            ((FileCommunicator)ServiceManager.CommunicationService.Communicator).RecordTimeStampReceived += (s, t) => CurrentTime = t.DateTime;
         }
     }
 }
