@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using TalbeNia.Communicator;
 using TalbeNia.Communicator.NASA;
 using TalbeNia.Shared;
@@ -97,19 +96,16 @@ namespace TalbeNia.Tests
             recorder.SavePacket("RCV/", new BytesReceiveEventArgs(FromUnit(new NMessageSet(0x40D5, 0)), t.AddMilliseconds(20)));
             recorder.Dispose();
 
-            SynchronizationContext.SetSynchronizationContext(null); // events on the thread pool, as in a program without a window
+            Ui.Install();
             var replay = new FileCommunicator(recorder.RawDataFileName);
             var entities = new List<DataEntity>();
-            replay.EntityReceived += (s, e) => { lock (entities) entities.Add(e.DataEntity); };
+            replay.EntityReceived += (s, e) => entities.Add(e.DataEntity);
             Assert.True(replay.Open());
-            for (int i = 0; i < 100 && entities.Count < 2; i++) Thread.Sleep(100);
+            Ui.WaitFor(() => entities.Count >= 2);
             replay.Close();
 
-            lock (entities)
-            {
-                Assert.Equal("Enable", entities.First(e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED").TextValue);
-                Assert.Equal("Disable", entities.First(e => e.ID == "ENUM_IN_ENTER_ROOM_CONTROL_USED").TextValue);
-            }
+            Assert.Equal("Enable", entities.First(e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED").TextValue);
+            Assert.Equal("Disable", entities.First(e => e.ID == "ENUM_IN_ENTER_ROOM_CONTROL_USED").TextValue);
             Directory.Delete(folder, true);
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using TalbeNia.Communicator;
 using TalbeNia.Service;
@@ -38,7 +37,7 @@ namespace TalbeNia.Tests
         [Fact]
         public void RecordOpensPlaysPausesAndResumesIntoTheUnits()
         {
-            SynchronizationContext.SetSynchronizationContext(null);
+            Ui.Install();
             string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
             string record = MakeRecord(folder, 1, 1, 1, 1, 1, 1, 1, 0);
             ReplayService replay = ServiceManager.ReplayService;
@@ -46,16 +45,16 @@ namespace TalbeNia.Tests
 
             Assert.True(replay.Open(record));
             Assert.True(replay.EndTime > replay.StartTime);
-            for (int i = 0; i < 50 && Step(unit()) < 0; i++) Thread.Sleep(100);
+            Ui.WaitFor(() => Step(unit()) >= 0, 5000);
             replay.Pause();
-            Thread.Sleep(1500); // the line already read still plays
+            Ui.WaitFor(() => false, 1500); // the line already read still plays
             double paused = Step(unit());
-            Thread.Sleep(1500);
+            Ui.WaitFor(() => false, 1500);
             Assert.Equal(paused, Step(unit()));
             Assert.True(paused < 7);
 
             replay.Start();
-            for (int i = 0; i < 100 && Step(unit()) < 7; i++) Thread.Sleep(100);
+            Ui.WaitFor(() => Step(unit()) >= 7);
             Assert.Equal(7, Step(unit()));
             Assert.Equal("Disable", unit().DataEntities["ENUM_IN_EMPTY_ROOM_CONTROL_USED"].TextValue);
             replay.Close();

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using TalbeNia.Communicator;
 using TalbeNia.Communicator.NASA;
 using TalbeNia.Shared.NASA;
@@ -15,7 +14,7 @@ namespace TalbeNia.Tests
         [Fact]
         public void SerialCommunicatorGetsTheUnitsReplyAndNoneFromAMissingUnit()
         {
-            SynchronizationContext.SetSynchronizationContext(null);
+            Ui.Install();
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = StandIn.Folder;
             var comm = new SerialCommunicator(9600, 7);
@@ -25,19 +24,19 @@ namespace TalbeNia.Tests
 
                 var write = new Crp(NPacket.Create(new NAddress(0x20, 0, 1), NPacketType.Command, NDataType.Enum, 0x40BD, 1));
                 comm.Send(write);
-                Assert.True(write.TransactionFinishWaitHandle.WaitOne(5000));
+                Assert.True(Ui.WaitFor(() => write.TransactionFinishWaitHandle.WaitOne(0), 5000));
                 Assert.Equal(CrpState.Responded, write.Result.State);
                 Assert.Equal("20.00.01", write.Result.ResponsePacket.Sa.ToString());
                 Assert.Equal(1, write.Result.ResponsePacket.MessageSetList[0].MsgValue);
 
                 var read = new Crp(NPacket.Create(new NAddress(0x20, 0, 1), NPacketType.Command, NDataType.Read, 0x40BD, 0));
                 comm.Send(read);
-                Assert.True(read.TransactionFinishWaitHandle.WaitOne(5000));
+                Assert.True(Ui.WaitFor(() => read.TransactionFinishWaitHandle.WaitOne(0), 5000));
                 Assert.Equal(1, read.Result.ResponsePacket.MessageSetList[0].MsgValue);
 
                 var lost = new Crp(NPacket.Create(new NAddress(0x20, 0, 0x30), NPacketType.Command, NDataType.Enum, 0x40BD, 1));
                 comm.Send(lost);
-                Assert.True(lost.TransactionFinishWaitHandle.WaitOne(10000));
+                Assert.True(Ui.WaitFor(() => lost.TransactionFinishWaitHandle.WaitOne(0)));
                 Assert.Equal(CrpState.Failed, lost.Result.State);
             }
             finally

@@ -35,6 +35,9 @@ namespace TalbeNia.Communicator
 			_serialDevice.Parity = Parity.Even;
 			_serialDevice.PortName = "COM" + port;
 			_serialDevice.WriteTimeout = 3000;
+			// Under Mono a Read blocked on a closed port reads whatever file takes its descriptor
+			// next, so reads wait at most this long and the port closes between them.
+			_serialDevice.ReadTimeout = 100;
 		}
 		#endregion
 
@@ -72,7 +75,10 @@ namespace TalbeNia.Communicator
 			if (manage)
 			{
 				_readThread.CancelAsync();
-				_serialDevice.Close();
+				lock (_receiveBuffer)
+				{
+					_serialDevice.Close();
+				}
 			}
 		}
 
@@ -118,13 +124,21 @@ namespace TalbeNia.Communicator
 			{
 				try
 				{
-					// Read blocks until at least one byte arrives. Errors are swallowed so the
-					// loop keeps reading until the port closes or the worker is cancelled.
-					int bufferSize = _serialDevice.Read(_receiveBuffer, 0, _receiveBuffer.Length);
+					byte[] data;
+					lock (_receiveBuffer)
+					{
+						if (_serialDevice.IsOpen == false)
+							break;
+						// Read waits up to ReadTimeout for at least one byte. Errors, the timeout
+						// included, are swallowed so the loop keeps reading until the port closes
+						// or the worker is cancelled.
+						int bufferSize = _serialDevice.Read(_receiveBuffer, 0, _receiveBuffer.Length);
+						data = ByteUtility.SubBytes(_receiveBuffer, bufferSize);
+					}
 
 					// Raised directly on the worker thread, unlike FileAdapter, so subscribers
 					// must not touch the UI without marshalling.
-					OnDataReceived(new BytesReceiveEventArgs(ByteUtility.SubBytes(_receiveBuffer, bufferSize), DateTime.Now));
+					OnDataReceived(new BytesReceiveEventArgs(data, DateTime.Now));
 				}
 				catch (Exception)
 				{
