@@ -153,14 +153,19 @@ namespace TalbeNia.Service
             return true;
         }
 
-        /// <summary>Sends a request and waits for its reply or its failure.</summary>
+        /// <summary>Sends a request and waits for its reply or its failure, or for the link to close.</summary>
         public CrpResult NSend(NPacket packet)
         {
-            if (Communicator == null || Communicator.Status != CommunicationStatus.Opened)
+            CommunicatorBase communicator = Communicator;
+            if (communicator == null || communicator.Status != CommunicationStatus.Opened)
                 return new CrpResult(CrpState.Failed);
             Crp crp = new Crp(packet);
-            Communicator.Send(crp);
-            crp.TransactionFinishWaitHandle.WaitOne();
+            communicator.Send(crp);
+            while (!crp.TransactionFinishWaitHandle.WaitOne(200))
+            {
+                if (communicator.Status == CommunicationStatus.Closed)
+                    return new CrpResult(CrpState.Failed);
+            }
             return crp.Result;
         }
 
