@@ -113,12 +113,9 @@ namespace TalbeNia.Communicator
 
 			if (manage)
 			{
+				// The read thread disposes the reader when it ends: under Mono a file closed on
+				// another thread can still be read through its descriptor once a new file reuses it.
 				_readThread.CancelAsync();
-
-				if (_streamReader != null)
-				{
-					_streamReader.Dispose();
-				}
 			}
 		}
 
@@ -172,6 +169,7 @@ namespace TalbeNia.Communicator
 				//Processes
 			}
 
+			_streamReader.Dispose();
 			Close();
 		}
 
@@ -220,7 +218,7 @@ namespace TalbeNia.Communicator
 
 		private bool DoWork()
 		{
-			while (IsPaused)
+			while (IsPaused && _readThread.CancellationPending == false)
 			{
 				Thread.Sleep(100);
 			}
@@ -297,8 +295,8 @@ namespace TalbeNia.Communicator
 							Thread.Sleep(perLoop);
 							i += perLoop;
 
-							// Polling the jump flag in 2 ms steps lets Move cut a long wait short.
-							if (_timeJumpRequested)
+							// Polling the jump flag in 2 ms steps lets Move, or Close, cut a long wait short.
+							if (_timeJumpRequested || _readThread.CancellationPending)
 							{
 								break;
 							}
