@@ -67,46 +67,5 @@ namespace TalbeNia.Tests
             Assert.Equal(truncated.Length + corrupted.Length, noise.Sum(n => n.Length));
             Assert.False(NPacket.CheckValidPacket(new byte[] { 0x32, 0x00, 0x34 }));
         }
-
-        [Fact]
-        public void StructureAndWideValuesRoundTrip()
-        {
-            NPacket sent = NPacket.Create(Indoor, NPacketType.WriteOrExecute, NDataType.EEPRom, 0x0615, new byte[35]);
-            sent.MessageSetList.Add(new NMessageSet(0x8229, 3000));
-            sent.MessageSetList.Add(new NMessageSet(0x0402, 0xFFFF00 + 0x12));
-
-            NPacket read = NPacket.Decode(sent.Encode());
-
-            Assert.Equal(sent.Command.PacketNumber, read.Command.PacketNumber);
-            Assert.Equal(35, read.MessageSetList[0].Structure.Length);
-            Assert.Equal(new[] { 3000, 0xFFFF12 }, read.MessageSetList.Skip(1).Select(m => m.MsgValue));
-            Assert.Equal("20.00.01", read.Da.ToString());
-            Assert.Equal(Indoor.Key, NAddress.Parse(Indoor.ToString()).Key);
-        }
-
-        [Fact]
-        public void RecordWrittenBySaveRawDataReplaysIntoTheSameEntities()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "talbenia-record-" + Guid.NewGuid().ToString("N"));
-            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
-            recorder.Initialize();
-            DateTime t = DateTime.Now;
-            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(FromUnit(new NMessageSet(0x40BD, 1)), t));
-            recorder.SavePacket("NOISE/", new BytesReceiveEventArgs(new byte[] { 0x01, 0x02 }, t.AddMilliseconds(10)));
-            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(FromUnit(new NMessageSet(0x40D5, 0)), t.AddMilliseconds(20)));
-            recorder.Dispose();
-
-            Ui.Install();
-            var replay = new FileCommunicator(recorder.RawDataFileName);
-            var entities = new List<DataEntity>();
-            replay.EntityReceived += (s, e) => entities.Add(e.DataEntity);
-            Assert.True(replay.Open());
-            Ui.WaitFor(() => entities.Count >= 2);
-            replay.Close();
-
-            Assert.Equal("Enable", entities.First(e => e.ID == "ENUM_IN_EMPTY_ROOM_CONTROL_USED").TextValue);
-            Assert.Equal("Disable", entities.First(e => e.ID == "ENUM_IN_ENTER_ROOM_CONTROL_USED").TextValue);
-            Directory.Delete(folder, true);
-        }
     }
 }

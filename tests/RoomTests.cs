@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using TalbeNia.Communicator.NASA;
 using TalbeNia.Service;
 using TalbeNia.Shared.NASA;
 using TalbeNia.View;
@@ -68,12 +69,20 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
-        public void TestRunResultTableFillsFromTheReportedInspectionResults()
+        public void TestRunResultTableShowsTheInspectionResultTheUnitsStateGives()
         {
             StandIn.Connect();
             var table = ServiceManager.ReportDataService.TestRunResultDataSet.TestRunResultTable;
-            Assert.True(Ui.WaitFor(() => table.Columns.Contains("10.00.00") && table.Rows.Find("AutoCheck_SvcValve") != null));
-            Assert.Contains((string)table.Rows.Find("AutoCheck_SvcValve")["10.00.00"], new[] { "OK", "NG" });
+            System.Func<string> eevClose = () => table.Columns.Contains("10.00.00") && table.Rows.Find("AutoCheck_IndoorEevClose") != null
+                ? table.Rows.Find("AutoCheck_IndoorEevClose")["10.00.00"] as string : null;
+            System.Action<int> indoorEev = value => Assert.Equal(CrpState.Success, ServiceManager.CommunicationService.NSend(
+                NPacket.Create(new NAddress(0x20, 0, 1), NPacketType.Command, NDataType.Write, 0x4217, value)).State);
+            Assert.True(Ui.WaitFor(() => eevClose() == "OK"));
+
+            indoorEev(3500);
+            Assert.True(Ui.WaitFor(() => eevClose() == "NG"));
+            indoorEev(350);
+            Assert.True(Ui.WaitFor(() => eevClose() == "OK"));
         }
     }
 }

@@ -39,8 +39,6 @@ namespace TalbeNia.Tests
             MainFrame main = new MainFrame();
             MainController controller = new MainController(main, UserInfo.None);
             main.Show();
-            var interactions = new List<UserInterationState>();
-            controller.UserInteraction += (s, e) => interactions.Add(e.State);
 
             Assert.Equal(new[] { "Home", "Trend Graph", "Replay", "Add-On", "Help" }, main._uiRibbonManager.Ribbon.Tabs.Select(t => t.Caption));
 
@@ -51,7 +49,6 @@ namespace TalbeNia.Tests
             AboutBox shown = CloseWhenShown<AboutBox>(about.PerformClick);
 
             Assert.NotNull(shown);
-            Assert.Equal(UserInterationState.About, Assert.Single(interactions));
             main.Dispose();
         }
     }

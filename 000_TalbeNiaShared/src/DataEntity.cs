@@ -23,11 +23,6 @@ namespace TalbeNia.Shared
             clone.NCommandPacket = new NCommand { PacketType = NCommandPacket.PacketType, PacketNumber = NCommandPacket.PacketNumber };
             return clone;
         }
-
-        public override string ToString()
-        {
-            return ID + "=" + TextValue;
-        }
     }
 
     public class BytesReceiveEventArgs : EventArgs
@@ -77,8 +72,8 @@ namespace TalbeNia.Shared
     /// <summary>State of a link. The window's terms and the communicator's share one set.</summary>
     public enum CommunicationStatus
     {
-        Closed, Opened, Running, Paused, FAILED_INITIALIZE, GETTING, Connected, Receiving, Resend,
-        Disconnected, DISCONNECTED = Disconnected
+        Closed, Opened, Running, Paused, FAILED_INITIALIZE, Connected, Receiving, Resend,
+        Disconnected, GETTING = Running, DISCONNECTED = Disconnected
     }
 
     /// <summary>What a raw backup records: the project, the program's version and where.</summary>

@@ -58,7 +58,7 @@ namespace TalbeNia.Communicator
                 (_adapter as FileAdapter).ReplayEndReached += new EventHandler(fileAdapter_ReplayEndReached);                
                 (_adapter as FileAdapter).RecordTimeStampReceived += new EventHandler<DateTimeEventArgs>(FileCommunicator_RecordTimeStampReceived);
                 (_adapter as FileAdapter).IsPaused = false;
-                _status = CommunicationStatus.Running;
+                _status = CommunicationStatus.GETTING;
                 return true;
             }
             else
@@ -75,7 +75,7 @@ namespace TalbeNia.Communicator
             base.Close();
             (_adapter as FileAdapter).ReplayEndReached -= new EventHandler(fileAdapter_ReplayEndReached);
             (_adapter as FileAdapter).RecordTimeStampReceived -= new EventHandler<DateTimeEventArgs>(FileCommunicator_RecordTimeStampReceived);
-            _status = CommunicationStatus.Closed;
+            _status = CommunicationStatus.DISCONNECTED;
         }
         #endregion
 

@@ -54,9 +54,6 @@ namespace TalbeNia.Controller
 
         public MainFrame MainFrame { get; private set; }
 
-        /// <summary>Raised for each interaction, before it is carried out.</summary>
-        public event EventHandler<UserInteractionEventArgs> UserInteraction;
-
         public MainController(MainFrame mainFrame, UserInfo user)
         {
             MainFrame = mainFrame;
@@ -88,7 +85,6 @@ namespace TalbeNia.Controller
         /// <summary>Carries out one interaction.</summary>
         public void Handle(UserInteractionEventArgs e)
         {
-            if (UserInteraction != null) UserInteraction(this, e);
             switch (e.State)
             {
                 case UserInterationState.Exit:

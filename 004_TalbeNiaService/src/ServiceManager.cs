@@ -133,7 +133,6 @@ namespace TalbeNia.Service
                     case CommunicationStatus.Opened:
                     case CommunicationStatus.Running:
                     case CommunicationStatus.Paused:
-                    case CommunicationStatus.GETTING:
                         return CommunicationStatus.Connected;
                     default:
                         return CommunicationStatus.Disconnected;
