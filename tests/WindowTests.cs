@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TalbeNia.Controller;
@@ -50,6 +51,28 @@ namespace TalbeNia.Tests
 
             Assert.NotNull(shown);
             main.Dispose();
+        }
+
+        [Fact]
+        public void ALanguageChosenInTheDialogIsInForceForWindowsOpenedAfter()
+        {
+            string table = Path.Combine(LocalText.TextFolder, "de.txt");
+            try
+            {
+                File.WriteAllText(table, "AboutBoxQuavilor\tÜber TalbeNia");
+                LanguageUpdateDialog dialog = new LanguageUpdateDialog();
+                dialog.Show();
+                All(dialog).OfType<ListBox>().Single().SelectedItem = "de";
+                All(dialog).OfType<Button>().Single().PerformClick();
+                dialog.Dispose();
+
+                Assert.Equal("Über TalbeNia", new AboutBox(UserInfo.None, "1").Text);
+            }
+            finally
+            {
+                LocalText.SetLanguage("en");
+                File.Delete(table);
+            }
         }
     }
 }

@@ -21,6 +21,7 @@ namespace TalbeNia.Shared
     public class LocalText
     {
         private static LocalText _instance;
+        private static string _language;
         private readonly Dictionary<string, string> _texts = new Dictionary<string, string>();
 
         public static string TextFolder
@@ -30,7 +31,7 @@ namespace TalbeNia.Shared
 
         public static string Language
         {
-            get { return ConfigurationManager.AppSettings["Language"] ?? "en"; }
+            get { return _language ?? ConfigurationManager.AppSettings["Language"] ?? "en"; }
         }
 
         private LocalText(string language)
@@ -72,14 +73,15 @@ namespace TalbeNia.Shared
             config.AppSettings.Settings.Remove("Language");
             config.AppSettings.Settings.Add("Language", language);
             config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
+            _language = language;
             _instance = null;
         }
 
-        /// <summary>Sets the calling thread's UI culture to the language in force.</summary>
+        /// <summary>Sets the calling thread's UI culture to the language in force, if it names a culture.</summary>
         public static void SetLanguageByCurrentOption()
         {
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo(Language);
+            try { Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo(Language); }
+            catch (CultureNotFoundException) { }
         }
     }
 }
