@@ -9,9 +9,6 @@ namespace TalbeNia.Controller
 {
     public static class Program
     {
-        /// <summary>Where AuthenticateUserDialog stores the user key.</summary>
-        public const string UserKeyPath = "Software\\S-NET pro2\\SetInfo";
-
         [STAThread]
         public static void Main()
         {
@@ -27,7 +24,7 @@ namespace TalbeNia.Controller
         /// </summary>
         public static UserInfo ReadUserLevel()
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(UserKeyPath))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(AuthenticateUserDialog.UserKeyPath))
             {
                 string stored = key == null ? null : key.GetValue("UserKey") as string;
                 uint serial = UserAuthentication.GetVolumeSerial("C");

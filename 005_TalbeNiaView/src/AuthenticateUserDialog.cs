@@ -7,6 +7,9 @@ namespace TalbeNia.View
 {
     public class AuthenticateUserDialog : System.Windows.Forms.Form
     {
+        /// <summary>Where the user key is stored.</summary>
+        public const string UserKeyPath = "Software\\S-NET pro2\\SetInfo";
+
         public AuthenticateUserDialog()
         {
             //
@@ -102,7 +105,7 @@ namespace TalbeNia.View
                 {
                     uint numKey = UserAuthentication.EncryptByTripleXor(volumeSerial, CRYPTO_METHOD.DECRYPT);
                     string strKey = string.Format("{0,8:X8}", numKey);
-                    SetUserKeyRegistry("Software\\S-NET pro2\\SetInfo", strKey);
+                    SetUserKeyRegistry(UserKeyPath, strKey);
                     MessageBox.Show(
                        LocalText.GetInstance().GetAppText("DlgAuthenticateUser_Approved"),
                        LocalText.GetInstance().GetAppText("Idiom_ProgramName"),
