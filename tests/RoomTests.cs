@@ -48,6 +48,7 @@ namespace TalbeNia.Tests
             temperature.Text = "26";
             Ui.Click(dialog, "_uiApplyButton_Click");
             Assert.True(Ui.WaitFor(() => Value("20.00.00", "VAR_in_Empty_Room_Set_Temp") == 26 && Value("20.00.01", "VAR_in_Empty_Room_Set_Temp") == 26));
+            Assert.Equal("26", units.CheckedItems[0].SubItems["VAR_in_Empty_Room_Set_Temp"].Text);
             Assert.Equal("Enable", Text("20.00.01", "ENUM_IN_EMPTY_ROOM_CONTROL_USED"));
             Assert.NotEqual(26, Value("20.00.02", "VAR_in_Empty_Room_Set_Temp"));
             dialog.Dispose();

@@ -9,7 +9,9 @@ namespace TalbeNia.Shared
         public string ID;
         /// <summary>NaN when the entity has no numeric value.</summary>
         public double NumericValue = double.NaN;
-        public string TextValue = string.Empty;
+        private string _textValue = string.Empty;
+        /// <summary>The text; an entity with a number and no text reads as the number.</summary>
+        public string TextValue { get { return string.IsNullOrEmpty(_textValue) && !double.IsNaN(NumericValue) ? NumericValue.ToString() : _textValue; } set { _textValue = value; } }
         public NAddress NSenderAddress;
         public NAddress NDestAddress;
         public MeasureType Unit;
