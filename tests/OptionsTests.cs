@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TalbeNia.Service;
 using TalbeNia.Service.EEPROM;
@@ -39,19 +40,32 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
-        public void EepromDataFileIsReadAndTheOutdoorDownloadAndResetAreSent()
+        public void EepromDataFileWrittenThroughTheViewIsStoredInTheOutdoorUnitAndAMalformedFileIsRefused()
         {
-            var lines = "header\n0\tMODEL\t12\tfirst\n1;CAPA;34;second\n4\tFAN\t5\tafter a gap\n";
-            var items = ServiceManager.EEPROMWriteService.OpenDataFile(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(lines)));
-            Assert.Equal(new[] { "MODEL", "CAPA", "Empty", "Empty", "FAN" }, items.Select(i => i.Name));
-
             StandIn.Connect();
-            ServiceManager.EEPROMWriteService.StartOutdoorDownload();
-            var read = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8098, 0));
-            Assert.Equal(1, read.ResponsePacket.MessageSetList[0].MsgValue);
-            ServiceManager.EEPROMWriteService.ResetUnit(new NAddress(0x10, 0, 0));
-            read = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8065, 0));
-            Assert.Equal(1, read.ResponsePacket.MessageSetList[0].MsgValue);
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("10.00.00") != null));
+            EEPROMWriterView view = new EEPROMWriterView();
+            string file = System.IO.Path.GetTempFileName();
+            System.Action read = () => view.GetType().GetMethod("ReadDataFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { file });
+            System.IO.File.WriteAllText(file, "header\n0\tMODEL\t12\tfirst\n\n");
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(read));
+
+            System.IO.File.WriteAllText(file, "header\n0\tMODEL\t12\tfirst\n1;CAPA;34;second\n4\tFAN\t5\tafter a gap\n");
+            read();
+            Assert.Equal(new[] { "MODEL", "CAPA", "Empty", "Empty", "FAN" }, Ui.Field<ListView>(view, "_uiItemList").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+            Assert.Equal("10.00.00", Ui.Field<ComboBox>(view, "_uiUnit").Text);
+            view.Show();
+            WindowTests.All(view).OfType<Button>().First(b => b.Text == LocalText.GetInstance().GetAppText("DlgIndoorOption_Writing")).PerformClick();
+            Assert.True(Ui.WaitFor(() => Ui.Field<Label>(view, "_uiStatus").Text == "Download Success", 30000));
+
+            ushort crc = new Crc16Ccitt(InitialCrcValue.Zeros).ComputeChecksum(new byte[] { 12, 34, 0, 0, 5 });
+            var stored = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.WriteOrExecute, NDataType.Read, 0x0616, new byte[5]));
+            Assert.Equal(new byte[] { 0, 0, 5, (byte)(crc >> 8), (byte)crc }, stored.ResponsePacket.MessageSetList[0].Structure);
+            WindowTests.All(view).OfType<Button>().First(b => b.Text == "Reset").PerformClick();
+            stored = ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8065, 0));
+            Assert.Equal(1, stored.ResponsePacket.MessageSetList[0].MsgValue);
+            view.Dispose();
+            System.IO.File.Delete(file);
         }
 
         private static int ChangeAddress(string from, int to, UserChoiceInException[] choices)

@@ -16,7 +16,7 @@ namespace TalbeNia.Controller
     public enum UserInterationState
     {
         Exit, About, Connect, SelectPort, SelectControlUnit, StartBackup, OpenRecordFile, ReplaySpeedUp, ReplaySpeedDown,
-        EmptyRoomControl, TestRunResult, FirmwareUpdate, HWTest, IndoorOptionWriter, AbnormalDataBackup, AddressChange, EHSUpload
+        EmptyRoomControl, TestRunResult, FirmwareUpdate, HWTest, IndoorOptionWriter, AbnormalDataBackup, AddressChange, EHSUpload, EEPROMWriter
     }
 
     /// <summary>
@@ -43,6 +43,7 @@ namespace TalbeNia.Controller
             { "UART_Update", UserInterationState.FirmwareUpdate },
             { "HWTest", UserInterationState.HWTest },
             { "IndoorOptionWriter", UserInterationState.IndoorOptionWriter },
+            { "EEPROM Writer", UserInterationState.EEPROMWriter },
             { "Abnormal Data Backup", UserInterationState.AbnormalDataBackup },
             { "RawdataViewer", UserInterationState.AddressChange }
         };
@@ -139,6 +140,9 @@ namespace TalbeNia.Controller
                     break;
                 case UserInterationState.AddressChange:
                     new AddressChangeView().ShowDialog(MainFrame);
+                    break;
+                case UserInterationState.EEPROMWriter:
+                    new EEPROMWriterView().ShowDialog(MainFrame);
                     break;
                 case UserInterationState.EHSUpload:
                     new EHSUploadDialog((EHSEvents)e.Parameter).ShowDialog(MainFrame);

@@ -231,9 +231,9 @@ namespace TalbeNia.StandIn
 					u.EepromHeader = s;
 					u.Eeprom = new byte[s.Length >= 3 ? (s[1] << 8) | s[2] : 0];
 					break;
-				case 0x0615: // EEPROM segment [offH, offL, count, data]
+				case 0x0615: // EEPROM segment [offH, offL, count, data]; an outdoor unit takes it only in module download mode (0x8098=1)
 					int offset = s.Length >= 3 ? (s[0] << 8) | s[1] : 0, count = s.Length >= 3 ? Math.Min(s[2], s.Length - 3) : 0;
-					if (read || count == 0) break;
+					if (read || count == 0 || !u.IsIndoor && u.Get(0x8098) != 1) break;
 					if (offset + count > u.Eeprom.Length) Array.Resize(ref u.Eeprom, offset + count);
 					Array.Copy(s, 3, u.Eeprom, offset, count);
 					break;
