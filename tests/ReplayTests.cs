@@ -6,6 +6,7 @@ using TalbeNia.Communicator;
 using TalbeNia.Service;
 using TalbeNia.Shared;
 using TalbeNia.Shared.NASA;
+using TalbeNia.View;
 using Xunit;
 
 namespace TalbeNia.Tests
@@ -62,6 +63,26 @@ namespace TalbeNia.Tests
 
             Assert.True(replay.Open(record));
             replay.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AReplayPausesAtItsEndAndThePlayerShowsPlay()
+        {
+            Ui.Install();
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            string record = MakeRecord(folder, 1, 0);
+            MainFrame main = new MainFrame();
+            main.Show();
+            RecordPlayer player = Ui.Field<RecordPlayer>(main, "_uiReplayPlayer");
+
+            Assert.True(ServiceManager.ReplayService.Open(record));
+            Assert.True(player.IsPlayOn);
+            Assert.True(Ui.WaitFor(() => !player.IsPlayOn, 5000));
+            Assert.Equal(CommunicationStatus.Paused, ServiceManager.CommunicationService.Communicator.Status);
+
+            ServiceManager.ReplayService.Close();
+            main.Dispose();
             Directory.Delete(folder, true);
         }
 
