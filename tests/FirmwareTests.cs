@@ -73,6 +73,22 @@ namespace TalbeNia.Tests
             Assert.Equal(new[] { "416", "410", "121" }, data.Select(r => r[2]));
             Assert.All(data, r => Assert.Equal(5 + 4 * 52 + 256 + 48, r.Length - 1));
             Assert.True(File.Exists(Path.ChangeExtension(sheet, ".txt")) || Directory.GetFiles(Path.GetDirectoryName(sheet), "*.txt").Any());
+
+            Func<string[]> saved = () => Directory.GetFiles(Path.GetDirectoryName(sheet)).Select(f => f + " " + new FileInfo(f).Length).ToArray();
+            string[] before = saved();
+            finished = false;
+            StandIn.Silence(true);
+            try
+            {
+                service.RequestAdbormalDataHistory(EepromHistoryOperation.RequestHistory);
+                Assert.True(Ui.WaitFor(() => finished, 30000));
+            }
+            finally
+            {
+                StandIn.Silence(false);
+            }
+            Assert.Equal("No answer from the outdoor unit", last);
+            Assert.Equal(before, saved());
         }
     }
 }

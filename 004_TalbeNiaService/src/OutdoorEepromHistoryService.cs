@@ -17,7 +17,8 @@ namespace TalbeNia.Service
     /// Reads the outdoor unit's stored abnormal-data (error history) records over the live link and
     /// saves them with ErrorHistoryBackup. Each record is asked for by index with message 0x0620
     /// (structure [index]); the reply is [index, record count, record bytes], without the record
-    /// when the index is past the count. Progress reports carry their text; -1 means finished.
+    /// when the index is past the count. Progress reports carry their text; -1 means finished. No answer
+    /// ends the backup; with none to the first request nothing is saved.
     /// </summary>
     public class OutdoorEepromHistoryService
     {
@@ -33,6 +34,12 @@ namespace TalbeNia.Service
             {
                 if (ProgressChanged != null) ProgressChanged(this, e);
             };
+            // A write error ends the worker: its message is the last report before -1.
+            _worker.RunWorkerCompleted += (s, e) =>
+            {
+                if (ProgressChanged != null && e.Error != null) ProgressChanged(this, new ProgressChangedEventArgs(0, e.Error.Message));
+                if (ProgressChanged != null) ProgressChanged(this, new ProgressChangedEventArgs(-1, null));
+            };
         }
 
         public void RequestAdbormalDataHistory(EepromHistoryOperation operation)
@@ -44,7 +51,6 @@ namespace TalbeNia.Service
         {
             NAddress outdoor = ServiceManager.ControlLayerService.SelectedControlUnit.Address;
             ErrorHistoryBackup backup = new ErrorHistoryBackup();
-            backup.Initialize();
             List<byte[]> records = new List<byte[]>();
             for (int index = 0, count = 1; index < count; index++)
             {
@@ -53,9 +59,11 @@ namespace TalbeNia.Service
                     NPacket.Create(outdoor, NPacketType.Command, NDataType.Read, HistoryMessage, new[] { (byte)index }));
                 if (result.State != CrpState.Success)
                 {
+                    backup.CloseExcelFile();
                     _worker.ReportProgress(0, "No answer from the outdoor unit");
-                    break;
+                    return;
                 }
+                if (index == 0) backup.Initialize();
                 byte[] reply = result.ResponsePacket.MessageSetList[0].Structure;
                 count = reply[1];
                 if (reply.Length > 2)
@@ -66,7 +74,6 @@ namespace TalbeNia.Service
             }
             backup.SaveEEPROMToExcel(records);
             _worker.ReportProgress(100, records.Count + " records saved to " + backup.fullPath);
-            _worker.ReportProgress(-1, null);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TalbeNia.Service;
+using TalbeNia.Shared;
 
 namespace TalbeNia.View
 {
@@ -19,10 +20,11 @@ namespace TalbeNia.View
 
         private void _service_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            // A percentage of -1 is the service's completion signal: the window closes, which is
-            // its only way out since the control box is hidden.
+            // A percentage of -1 is the service's completion signal: the last message is shown and
+            // the window closes, which is its only way out since the control box is hidden.
             if(e.ProgressPercentage == -1)
             {
+                MessageBox.Show(this, _messageLabel.Text, LocalText.GetInstance().GetAppText("MenuBackup_Network_AbnormalBackup"));
                 this.Close();
             }
             else

@@ -119,7 +119,7 @@ namespace TalbeNia.StandIn
 			r[6] = (byte)errorUnit;
 			r[7] = (byte)(_outdoorTemp > 20 ? 1 : 2);
 			int o = 8;
-			byte[] block = { 2, Hp, Hp * 28 / 10, 2, 7, (byte)(_compFreq[0] + 2), (byte)(_compFreq[0] + 1), (byte)_compFreq[0],
+			byte[] block = { 2, Hp * 96 / 10, Hp, 2, 7, (byte)(_compFreq[0] + 2), (byte)(_compFreq[0] + 1), (byte)_compFreq[0],
 				(byte)(_compFreq[1] + 2), (byte)(_compFreq[1] + 1), (byte)_compFreq[1] };
 			block.CopyTo(r, o);
 			Put16(r, o + 14, _highPressure); Put16(r, o + 16, lowPressure);
