@@ -145,7 +145,9 @@ namespace TalbeNia.Controller
                     new EEPROMWriterView().ShowDialog(MainFrame);
                     break;
                 case UserInterationState.EHSUpload:
-                    new EHSUploadDialog((EHSEvents)e.Parameter).ShowDialog(MainFrame);
+                    EHSUploadDialog upload = new EHSUploadDialog((EHSEvents)e.Parameter);
+                    if (upload.ShowDialog(MainFrame) == DialogResult.OK)
+                        MessageBox.Show(MainFrame, LocalText.GetInstance().GetAppText(upload.IsSuccess ? "EHSImportDialogSuccess" : "EHSImportDialogFail"), LocalText.GetInstance().GetAppText("EHSImportDialogText"));
                     break;
             }
         }

@@ -156,7 +156,8 @@ namespace TalbeNia.View
         }
 
         /// <summary>
-        /// On an empty device list the dialog closes with IsSuccess left false.
+        /// On an empty device list the dialog closes with IsSuccess left false. An upload, done or
+        /// not, closes it with OK.
         /// </summary>
         private void btn_Upload_Click(object sender, EventArgs e)
         {
@@ -164,7 +165,7 @@ namespace TalbeNia.View
             List<DeviceUnit> devices = getListofDevices();
             if (devices.Count == 0)
             {
-                this.Close();
+                DialogResult = DialogResult.OK;
             }
             else
             {
@@ -259,7 +260,7 @@ namespace TalbeNia.View
                 {
                     IsSuccess = true;
                 }
-                this.Close();
+                DialogResult = DialogResult.OK;
             }
         }
 
