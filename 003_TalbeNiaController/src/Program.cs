@@ -14,6 +14,8 @@ namespace TalbeNia.Controller
         {
             Application.EnableVisualStyles();
             LocalText.SetLanguageByCurrentOption();
+            // As on Windows, an exception in a click is shown and the program goes on.
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, LocalText.GetInstance().GetAppText("Idiom_ProgramName"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             MainController controller = new MainController(new MainFrame(), ReadUserLevel());
             Application.Run(controller.MainFrame);
         }
