@@ -70,6 +70,28 @@ namespace TalbeNia.Tests
             Assert.InRange(ma * (1006 + 1860 * w) * (hx.AirOut.DB - hx.AirIn.DB) / sim.q_sum, 0.999, 1.001);
         }
 
+        [Fact]
+        public void CapacityRisesWithRefrigerantFlowAcrossTheDewPoint()
+        {
+            // One row of ten one-tube circuits, made by CHx: from 3 to 15 kg/h the dew point moves
+            // along the tubes, across the ends of their segments.
+            CHxSim sim = Condenser(false);
+            CHx hx = sim.HX;
+            hx.nr = 1;
+            hx.PassList.Clear();
+            // Solve sets up the refrigerant and the circuits; one row falls short of the subcooling.
+            sim.Solve(new List<string>());
+
+            double last = 0;
+            for (double mr = 3; mr < 15; mr += 0.1)
+            {
+                hx.mr_in = mr / 3600;
+                hx.SimCondR(true, ref hx.mr_in, ref hx.tr_in, ref hx.pr_in, ref hx.xr_in, ref hx.q_sum, ref hx.tr_out, ref hx.pr_out, ref hx.hr_out, ref hx.xr_out, ref hx.AirOut.DB, ref hx.dpa, ref hx.refcharge);
+                Assert.True(hx.q_sum >= last, string.Format("{0:0.0} kg/h: {1:0.00} W after {2:0.00} W", mr, hx.q_sum, last));
+                last = hx.q_sum;
+            }
+        }
+
         [Theory]
         [InlineData(7.0)]
         [InlineData(60.0)]

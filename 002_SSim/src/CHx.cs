@@ -318,16 +318,26 @@ namespace SSim
             double t0 = t, x0 = x, rem = 1;
             while (rem > 1e-12)
             {
-                double T, k, hi, dpdz, hdn, hup;
+                double T, k, hi, dpdz, hdn, hup, Ri = 0, e = 0, phi = 0, q = 0, qb = 0, u;
+                bool cross = false;
                 Fluid(p, h, m, di[r], out T, out k, out hi, out dpdz, out hdn, out hup);
-                double Ri = 1 / (fhr * hi * Math.PI * di[r] * L), e = 1 - Math.Exp(-1 / ((Ri + Ro) * ca));
-                double phi = rem, q = e * ca * phi * (T - t0) / (1 + 0.5 * e * ca * phi * k);
-                double qb = m * (h - (q > 0 ? hdn : hup));
-                bool cross = Math.Abs(qb) < Math.Abs(q);
-                if (cross)
+                // The tube-side coefficient is taken at the middle of the part: rated first with the
+                // one at its start, then twice with the one halfway to where the last rating ends
+                // (just inside the dew point it is far below its mean over the part).
+                for (int c = 0; c < 3; c++)
                 {
-                    phi = qb / (e * ca * (T - t0 - 0.5 * qb * k));
-                    q = qb;
+                    if (c > 0) Fluid(p, h - 0.5 * q / m, m, di[r], out u, out u, out hi, out u, out u, out u);
+                    Ri = 1 / (fhr * hi * Math.PI * di[r] * L);
+                    e = 1 - Math.Exp(-1 / ((Ri + Ro) * ca));
+                    phi = rem;
+                    q = e * ca * phi * (T - t0) / (1 + 0.5 * e * ca * phi * k);
+                    qb = m * (h - (q > 0 ? hdn : hup));
+                    cross = Math.Abs(qb) < Math.Abs(q);
+                    if (cross)
+                    {
+                        phi = qb / (e * ca * (T - t0 - 0.5 * qb * k));
+                        q = qb;
+                    }
                 }
                 // Moisture condenses on a surface below the dew point of the air.
                 double dw = Math.Max(0, x0 - CAirProp.Wsat(T + (t0 - T) * Ri / (Ri + Ro), pa)) * (1 - Math.Exp(-1 / (Ro * ca)));
