@@ -92,6 +92,28 @@ namespace TalbeNia.Tests
             }
         }
 
+        [Fact]
+        public void TwoInletCircuitsCarryTheStatedFlowBetweenThem()
+        {
+            // Both circuits are inlet passes left at CPass's share of 1, joined by an outlet header.
+            CHxSim sim = Condenser(false);
+            CHx hx = sim.HX;
+            CPass outlet = new CPass(CPass.ePosition.Outlet) { Tag = "Out" };
+            foreach (CPass ps in hx.PassList)
+            {
+                ps.Position = CPass.ePosition.Inlet;
+                ps.AddPostPass(outlet);
+                outlet.AddPrevPass(ps);
+            }
+            hx.PassList.Add(outlet);
+            sim.Solve(new List<string>());
+
+            Assert.True(sim.IsCalc);
+            double hin = 0, tin = hx.tr_in, pin = hx.pr_in;
+            mdlMain.CurRef.HG(ref tin, ref pin, ref hin);
+            Assert.InRange(hx.mr_in * (hin - hx.hr_out) / sim.q_sum, 0.99, 1.01);
+        }
+
         [Theory]
         [InlineData(7.0)]
         [InlineData(60.0)]

@@ -95,10 +95,12 @@ namespace SSim
             }
 
             int maxIter = 1000;
+            // The linked inlet passes share the whole flow in the ratios they were given.
+            double sum = PassList.Where(x => x.Position == CPass.ePosition.Inlet && x.PrevList().Count + x.PostList().Count > 0).Sum(x => x.FlowRatio);
             foreach (CPass ps in PassList)
             {
                 if (ps.PrevList().Count + ps.PostList().Count == 0) ps.FlowRatio = 1.0 / PassList.Count;
-                else if (ps.Position == CPass.ePosition.Inlet) ps.FlowFit(ref maxIter);
+                else if (ps.Position == CPass.ePosition.Inlet) { ps.FlowRatio /= sum; ps.FlowFit(ref maxIter); }
             }
         }
 
