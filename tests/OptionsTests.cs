@@ -86,8 +86,29 @@ namespace TalbeNia.Tests
         public void AddressChangeMovesTheUnitAndASilentUnitAsksToRetryOrCancel()
         {
             StandIn.Connect();
-            Assert.Equal(0, ChangeAddress("20.00.02", 0x05, null));
-            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.05") != null));
+            Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.02") != null));
+            AddressChangeView view = new AddressChangeView();
+            view.Show();
+            ListView units = Ui.Field<ListView>(view, "_uiUnitList");
+            units.Items.Cast<ListViewItem>().First(i => i.Text == "20.00.02").Selected = true;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                IndoorAddressInputDialog input = Application.OpenForms.OfType<IndoorAddressInputDialog>().FirstOrDefault();
+                if (input == null) return;
+                timer.Stop();
+                Ui.Field<TextBox>(input, "textBox1").Text = "05";
+                Ui.Click(input, "_uiOKButton_Click");
+            };
+            timer.Start();
+            WindowTests.All(view).OfType<Button>().First(b => b.Text == "Indoor Address").PerformClick();
+            timer.Stop();
+            Ui.WaitFor(() => units.Items.Cast<ListViewItem>().Any(i => i.Text == "20.00.05"), 30000);
+            string[] listed = units.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            view.Close();
+            Assert.Contains("20.00.05", listed);
+            Assert.DoesNotContain("20.00.02", listed);
+            Assert.Null(RoomTests.Unit("20.00.02"));
             Assert.Equal(0, ChangeAddress("20.00.05", 0x02, null));
 
             Assert.Equal(2, ChangeAddress("20.00.30", 0x06, new[] { UserChoiceInException.Retry, UserChoiceInException.Cancel }));

@@ -245,6 +245,12 @@ namespace TalbeNia.Service
             _units.Clear();
         }
 
+        /// <summary>Forgets the unit at this address, as when it moved to another.</summary>
+        public void Remove(NAddress address)
+        {
+            _units.Remove(address.Key);
+        }
+
         internal void OnEntityReceived(object sender, DataEntityEventArgs e)
         {
             NAddress address = e.DataEntity.NSenderAddress;

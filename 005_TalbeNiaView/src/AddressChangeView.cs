@@ -17,6 +17,7 @@ namespace TalbeNia.View
     {
         private readonly ListView _uiUnitList = new ListView { Dock = DockStyle.Fill, View = System.Windows.Forms.View.Details, FullRowSelect = true, MultiSelect = false };
         private readonly Label _uiStatus = new Label { Dock = DockStyle.Bottom, Height = 20 };
+        private AddressChangeTask _task;
 
         public AddressChangeView()
         {
@@ -33,7 +34,9 @@ namespace TalbeNia.View
             Controls.Add(_uiStatus);
             ListUnits();
             ServiceManager.EEPROMWriteService.AddressChangeFinished += AddressChangeFinished;
+            ServiceManager.DeviceUnitService.DeviceAdded += DeviceAdded;
             FormClosed += (s, e) => ServiceManager.EEPROMWriteService.AddressChangeFinished -= AddressChangeFinished;
+            FormClosed += (s, e) => ServiceManager.DeviceUnitService.DeviceAdded -= DeviceAdded;
         }
 
         private static Button Button(string text, Action click)
@@ -71,7 +74,7 @@ namespace TalbeNia.View
                 if (dialog.ShowDialog(this) != DialogResult.OK) return;
                 newAddress = Convert.ToInt32(dialog.SetAddress, 16);
             }
-            AddressChangeTask task = new AddressChangeTask
+            AddressChangeTask task = _task = new AddressChangeTask
             {
                 Destination = (NAddress)_uiUnitList.SelectedItems[0].Tag,
                 AddressToChange = newAddress,
@@ -87,9 +90,19 @@ namespace TalbeNia.View
             ServiceManager.EEPROMWriteService.PushTask(task);
         }
 
+        /// <summary>Done when the unit acknowledged the change; the list follows once the unit reports from its new address.</summary>
         private void AddressChangeFinished(object sender, EventArgs e)
         {
-            _uiStatus.Text = LocalText.GetInstance().GetAppText("MenuAddOn_Tools_AddressChange") + ": done";
+            bool cancelled = _task.NotifyMessage != null && _task.NotifyMessage.UserChoice == UserChoiceInException.Cancel;
+            _uiStatus.Text = LocalText.GetInstance().GetAppText("MenuAddOn_Tools_AddressChange") + (cancelled ? ": cancelled" : ": done");
+        }
+
+        /// <summary>A unit reporting from the address an indoor unit was moved to is that unit: its old address is dropped.</summary>
+        private void DeviceAdded(object sender, DeviceAddedEventArgs e)
+        {
+            if (_task == null || _task.IsRMCAddressChangeTask || _task.IsMCUAddressChangeTask
+                || e.Device.Address.Key != ((_task.Destination.Key & 0xFFFF00) | _task.AddressToChange)) return;
+            ServiceManager.DeviceUnitService.Remove(_task.Destination);
             ListUnits();
         }
     }

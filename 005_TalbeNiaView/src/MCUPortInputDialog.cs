@@ -37,8 +37,9 @@ namespace TalbeNia.View
 
         private void _uiOKButton_Click(object sender, EventArgs e)
         {
-            if (cb_McuID.Text.Equals(string.Empty) || cb_McuPort.Text.Equals(string.Empty))
+            if (cb_McuID.FindStringExact(cb_McuID.Text) < 0 || cb_McuPort.FindStringExact(cb_McuPort.Text) < 0)
             {
+                MessageBox.Show(this, "Choose the MCU address and the MCU port from their lists.");
                 return;
             }
 
