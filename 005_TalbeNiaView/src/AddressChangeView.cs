@@ -39,7 +39,7 @@ namespace TalbeNia.View
             FormClosed += (s, e) => ServiceManager.DeviceUnitService.DeviceAdded -= DeviceAdded;
         }
 
-        private static Button Button(string text, Action click)
+        internal static Button Button(string text, Action click)
         {
             Button button = new Button { Text = text, AutoSize = true };
             button.Click += (s, e) => click();

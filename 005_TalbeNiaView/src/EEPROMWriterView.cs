@@ -34,21 +34,14 @@ namespace TalbeNia.View
             _uiUnit.SelectedIndex = 0;
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
             buttons.Controls.Add(_uiUnit);
-            buttons.Controls.Add(Button(LocalText.GetInstance().GetAppText("DlgIndoorOption_OpenFile"), OpenFile));
-            buttons.Controls.Add(Button(LocalText.GetInstance().GetAppText("DlgIndoorOption_Writing"), Write));
-            buttons.Controls.Add(Button("Reset", () => ServiceManager.EEPROMWriteService.ResetUnit((NAddress)_uiUnit.SelectedItem)));
+            buttons.Controls.Add(AddressChangeView.Button(LocalText.GetInstance().GetAppText("DlgIndoorOption_OpenFile"), OpenFile));
+            buttons.Controls.Add(AddressChangeView.Button(LocalText.GetInstance().GetAppText("DlgIndoorOption_Writing"), Write));
+            buttons.Controls.Add(AddressChangeView.Button("Reset", () => ServiceManager.EEPROMWriteService.ResetUnit((NAddress)_uiUnit.SelectedItem)));
             Controls.Add(_uiItemList);
             Controls.Add(buttons);
             Controls.Add(_uiStatus);
             ServiceManager.EEPROMWriteService.SystemFeedbackReceived += FeedbackReceived;
             FormClosed += (s, e) => ServiceManager.EEPROMWriteService.SystemFeedbackReceived -= FeedbackReceived;
-        }
-
-        private static Button Button(string text, Action click)
-        {
-            Button button = new Button { Text = text, AutoSize = true };
-            button.Click += (s, e) => click();
-            return button;
         }
 
         private void OpenFile()
