@@ -42,6 +42,7 @@ namespace TalbeNia.Tests
         static CHxSim Condenser(bool headers)
         {
             CHxSim sim = Coil(headers);
+            sim.Ref_Type = CHxSim.enumRefType.R410A;
             CHx hx = sim.HX;
             hx.CalcMode = enumCalcMode.CondMode;
             hx.AirIn.DB = 308.15;
@@ -68,6 +69,20 @@ namespace TalbeNia.Tests
             CAirProp.humid(ref hx.AirIn.DB, ref hx.AirIn.WB, 101325, ref w, ref rh);
             double ma = 0.5 * 101325 / (287.042 * 308.15 * (1 + 1.607858 * w));
             Assert.InRange(ma * (1006 + 1860 * w) * (hx.AirOut.DB - hx.AirIn.DB) / sim.q_sum, 0.999, 1.001);
+        }
+
+        [Fact]
+        public void R22CondenserSolvesWithR22Properties()
+        {
+            CHxSim sim = Condenser(false);
+            sim.Solve(new List<string>());
+            sim.Ref_Type = CHxSim.enumRefType.R22;
+            sim.Solve(new List<string>());
+
+            double p = sim.HX.pr_out, t = 0, x = 0;
+            new CProp("R22").STT(ref p, ref t, ref x);
+            Assert.True(sim.IsCalc);
+            Assert.InRange(t - sim.HX.tr_out, 4.95, 5.05);
         }
 
         [Fact]

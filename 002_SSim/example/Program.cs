@@ -15,6 +15,7 @@ namespace SSim.Example
         {
             CHxSim sim = new CHxSim();
             sim.DefaultSetting();
+            sim.Ref_Type = CHxSim.enumRefType.R410A;
             CHx hx = sim.HX;
             hx.CalcMode = enumCalcMode.CondMode;
             hx.AirIn.DB = 35 + 273.15;

@@ -65,6 +65,7 @@ namespace SSim
 
        
         double mRefCharge;
+        static enumRefType mCurRefType;
 
         public CHxSim()
         {
@@ -126,16 +127,12 @@ namespace SSim
         {
             mdlMain.MsgList = MsgList;
 
-            // Ref_Type is set to R410A before the refrigerant check, so the R22 branch below is
-            // never taken from here.
-            Ref_Type = enumRefType.R410A;
-
-            // The property object is created only once and shared through mdlMain. A later change
-            // of Ref_Type does not replace an existing CurRef.
-            if (mdlMain.CurRef == null)
+            // The property object is shared through mdlMain and made again when Ref_Type changes.
+            if (mdlMain.CurRef == null || mCurRefType != Ref_Type)
             {
                 if (Ref_Type == enumRefType.R22) mdlMain.CurRef = new CProp("R22"); else mdlMain.CurRef = new CProp("R410a");
                 mdlMain.CurRef = mdlMain.CurRef;
+                mCurRefType = Ref_Type;
             }
 
             // Only condenser mode is solved here. In any other mode Solve returns with the HX
