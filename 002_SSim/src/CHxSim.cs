@@ -411,15 +411,14 @@ namespace SSim
                 // Public fields are serialized, so every new public field becomes part of the
                 // saved file format.
                 System.Xml.Serialization.XmlSerializer xmlSerializer=new System.Xml.Serialization.XmlSerializer(typeof(CHxSim));
-                // The writer is closed only on success. If Serialize throws, the file handle stays
-                // open until it is finalized.
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(filename);
-                xmlSerializer.Serialize(sw, this);
-                sw.Close();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(filename))
+                    xmlSerializer.Serialize(sw, this);
             }
             catch (Exception err)
             {
+                // Without ShowMsg the error goes to the caller, so a failed save is not taken as saved.
                 if (ShowMsg) Interaction.MsgBox(err.Message, MsgBoxStyle.Exclamation, "파일 저장 오류");
+                else throw;
             }
         }
         public static CHxSim XmlRead(String filename, Boolean ShowMsg = false)
@@ -430,12 +429,11 @@ namespace SSim
             try
             {
                 xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CHxSim));
-                sr = new System.IO.StreamReader(filename);
-                hxs = ((CHxSim)(xmlSerializer.Deserialize(sr)));
+                using (sr = new System.IO.StreamReader(filename))
+                    hxs = ((CHxSim)(xmlSerializer.Deserialize(sr)));
                 // Initialize runs after deserialization and resets HX to its initial state over
                 // the loaded values.
                 hxs.Initialize();
-                sr.Close();
             }
             catch (Exception err)
             {
