@@ -3926,7 +3926,7 @@ namespace TalbeNia.Service
         /// Builds one 488-byte record whose outdoor blocks hold per-byte averages across all
         /// records. The result has the same layout as a device record. Non-averaged bytes are
         /// copied from record index 5, so the list needs at least six records. Each record must
-        /// cover bytes 0 to 183.
+        /// cover bytes 0 to 183. A byte that is 255 (no value) in every record stays 255.
         /// </summary>
         public byte[] CalculateRefAvgEepromData(List<byte[]> _eepromData)
         {
@@ -3965,7 +3965,7 @@ namespace TalbeNia.Service
                 packData[offset + 3] = _eepromData[5][offset + 3];
                 packData[offset + 4] = _eepromData[5][offset + 4];        //Target freq, order freq, current freq
                                                                 //fan1, Tdis, TE , Ia, Thi, Tlow
-                for (int j = 5; j < 13; j++)           //평균 내기
+                for (int j = 5; j < 14; j++)           //평균 내기
                 {
                     int sum = 0, num = 0, k;
                     for (k = 0; k < _eepromData.Count; k++)
@@ -3979,7 +3979,7 @@ namespace TalbeNia.Service
                             num++;
                         }
                     }
-                    packData[offset + j] = (byte)(sum / (_eepromData.Count - num));
+                    packData[offset + j] = (byte)(num == _eepromData.Count ? 255 : sum / (_eepromData.Count - num));
                 }
                 // Pressure is averaged as the whole two-byte value, not byte by byte, so a carry
                 // between bytes is kept. Records with either byte at 255 are skipped.
@@ -3995,7 +3995,7 @@ namespace TalbeNia.Service
                     }
                 }
 
-                int presHighAvg = Temp / (_eepromData.Count - Flag);
+                int presHighAvg = Flag == _eepromData.Count ? 0xFFFF : Temp / (_eepromData.Count - Flag);
                 // Split back into little-endian bytes. For example, 2500 becomes 0xC4 (low) and
                 // 0x09 (high).
                 packData[offset + 14] = (byte)(presHighAvg & 0x00ff);
@@ -4012,12 +4012,11 @@ namespace TalbeNia.Service
                         Flag2++;
                     }
                 }
-                int presLowAvg = (Temp2) / (_eepromData.Count - Flag2);
+                int presLowAvg = Flag2 == _eepromData.Count ? 0xFFFF : (Temp2) / (_eepromData.Count - Flag2);
                 packData[offset + 16] = (byte)(presLowAvg & 0x00ff);
                 packData[offset + 17] = (byte)(presLowAvg >> 8);
 
-                // Signed temperature bytes (30 to 35) are averaged as unsigned values here, so a
-                // mix of values above and below 128 does not give the signed mean.
+                // Signed temperature bytes (30 to 35) are averaged as signed values.
                 for (int j = 18; j < 40; j++)           //평균 내기
                 {
                     int sum = 0, num = 0, k;
@@ -4025,14 +4024,14 @@ namespace TalbeNia.Service
                     {
                         if (_eepromData[k][offset + j] != 255)
                         {
-                            sum += _eepromData[k][offset + j];
+                            sum += j >= 30 && j <= 35 ? (sbyte)_eepromData[k][offset + j] : _eepromData[k][offset + j];
                         }
                         else
                         {
                             num++;
                         }
                     }
-                    packData[offset + j] = (byte)(sum / (_eepromData.Count - num));
+                    packData[offset + j] = (byte)(num == _eepromData.Count ? 255 : sum / (_eepromData.Count - num));
                 }
                 // The flag bytes are copied, not averaged, because averaging bit fields would
                 // produce meaningless values.
@@ -4043,14 +4042,14 @@ namespace TalbeNia.Service
                 {
                     if (_eepromData[j][offset + 43] != 255)
                     {
-                        EEVtemp += _eepromData[j][offset + 43];
+                        EEVtemp += (sbyte)_eepromData[j][offset + 43];
                     }
                     else
                     {
                         EEVflag++;
                     }
                 }
-                packData[offset + 43] = (byte)(EEVtemp / (_eepromData.Count - EEVflag));       //TM EVI EEV step
+                packData[offset + 43] = (byte)(EEVflag == _eepromData.Count ? 255 : EEVtemp / (_eepromData.Count - EEVflag));       //TM EVI EEV step
 
                 offset += 44;
             }
