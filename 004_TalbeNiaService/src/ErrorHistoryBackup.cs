@@ -3611,9 +3611,9 @@ namespace TalbeNia.Service
 
         /// <summary>
         /// Adds one row of 5 common strings followed by 52 block strings, 57 cells in all, which
-        /// must match the table's column order. Cell n first holds the raw byte at n. The decoded
-        /// fields then overwrite their cells, so from byte 16 onward cell n holds byte n + 2: for
-        /// example, byte 18 → cell 16 and byte 43 → cell 51.
+        /// must match the table's column order. From byte 16 onward cell n holds byte n + 2, and
+        /// cell 51 byte 43: for example, byte 18 → cell 16. Each cell first holds its raw byte;
+        /// the decoded fields then overwrite their cells.
         /// </summary>
         private void WriteTestRunOutdoorData(EepromHistoryDataSet.EepromOutdoorDataTable eepromOutdoorDataTable,
             string[] commonData, byte[] thisPage, int offset)
@@ -3624,9 +3624,9 @@ namespace TalbeNia.Service
 
             // Raw bytes go in first so any cell a decoder does not fill, including fields equal to
             // 255, keeps the byte's number rather than staying null.
-            for (int i = 0; i < 51; i++)
+            for (int i = 0; i < 52; i++)
             {
-                indata[i] = thisPage[offset + i].ToString();
+                indata[i] = thisPage[offset + (i < 16 ? i : Math.Min(i + 2, 43))].ToString();
             }
 
             switch (thisPage[offset])
