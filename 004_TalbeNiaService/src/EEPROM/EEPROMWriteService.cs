@@ -251,13 +251,24 @@ namespace TalbeNia.Service.EEPROM
                     // The queue is checked and dequeued separately; this is sound only because
                     // this worker is the sole consumer.
                     object task = Queue.Synchronized(_taskQueue).Dequeue();
-                    if (task is EEPROMWriteTask)
+                    try
                     {
-                        RunWriteTask(task as EEPROMWriteTask);
+                        if (task is EEPROMWriteTask)
+                        {
+                            RunWriteTask(task as EEPROMWriteTask);
+                        }
+                        else if (task is AddressChangeTask)
+                        {
+                            RunWriteTask(task as AddressChangeTask);
+                        }
                     }
-                    else if (task is AddressChangeTask)
+                    catch (Exception err)
                     {
-                        RunWriteTask(task as AddressChangeTask);
+                        // A task that throws ends with a failure report, and an address change with
+                        // its finish event; the worker goes on with the next task.
+                        EEPROMWriteTask writeTask = task as EEPROMWriteTask;
+                        _queueWorkerThread.ReportProgress(writeTask == null ? 2 : 0, new SystemFeedbackArgs(err.Message, SystemFeedbackContext.Failure,
+                            writeTask == null ? (task as AddressChangeTask).Destination : writeTask.Destination, 0));
                     }
                 }
                 else
@@ -527,9 +538,8 @@ namespace TalbeNia.Service.EEPROM
                         }
                         else
                         {
-                            // Assumes a successful reply always carries at least one message set;
-                            // an empty list throws here.
-                            if (result.ResponsePacket.MessageSetList[0].MsgValue == 0x01 && downloadEndRetryCount < 3)
+                            // A reply without a message set is not retried; it fails below.
+                            if (result.ResponsePacket.MessageSetList.Count > 0 && result.ResponsePacket.MessageSetList[0].MsgValue == 0x01 && downloadEndRetryCount < 3)
                             {
                                 downloadEndRetryCount++;
                                 Thread.Sleep(1000);
@@ -541,8 +551,9 @@ namespace TalbeNia.Service.EEPROM
                         }
                     }
 
-                    // Still 0x01 after retries means the unit reported a flash error.
-                    if (result.ResponsePacket.MessageSetList[0].MsgValue == 0x01)//flash error
+                    // Still 0x01 after retries means the unit reported a flash error; an empty
+                    // reply counts as one.
+                    if (result.ResponsePacket.MessageSetList.Count == 0 || result.ResponsePacket.MessageSetList[0].MsgValue == 0x01)//flash error
                     {
                         if (isThisLastTask)
                         {
