@@ -47,7 +47,7 @@ namespace TalbeNia.Tests
             EEPROMWriterView view = new EEPROMWriterView();
             string file = System.IO.Path.GetTempFileName();
             System.Action read = () => view.GetType().GetMethod("ReadDataFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { file });
-            System.IO.File.WriteAllText(file, "header\n0\tMODEL\t12\tfirst\n\n");
+            System.IO.File.WriteAllText(file, "header\n0\tMODEL\t12\tfirst\nx;CAPA;34\n");
             Assert.NotNull(WindowTests.CloseWhenShown<Form>(read));
 
             System.IO.File.WriteAllText(file, "header\n0\tMODEL\t12\tfirst\n1;CAPA;34;second\n4\tFAN\t5\tafter a gap\n");

@@ -117,8 +117,9 @@ namespace TalbeNia.Service.EEPROM
                         // After the first row, tab and semicolon both split fields, at most 4
                         // parts, so a fourth field may itself contain separators.
                         line = reader.ReadLine().Split(pttseperate, 4);
-                        // A non-numeric index here throws out of the method, unlike the first-row
-                        // check.
+                        // A blank line is skipped; a non-numeric index here throws out of the
+                        // method, unlike the first-row check.
+                        if (line[0].Trim().Length == 0) continue;
                         int j = Convert.ToInt32(line[0]);
                         // Gaps are filled with "Empty" rows so that list position always equals
                         // memory index; e.g. after index 3 a row with index 6 adds placeholders 4
