@@ -78,8 +78,8 @@ namespace TalbeNia.Service
         /// </summary>
         public void Update(string filePath)
         {          
-            _updateWorker.RunWorkerAsync();
             _filePath = filePath;
+            _updateWorker.RunWorkerAsync();
         }
 
         /// <summary>
