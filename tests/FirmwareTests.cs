@@ -48,6 +48,9 @@ namespace TalbeNia.Tests
             string firmware = HexFile(0x4000 + 2500);
 
             Assert.Equal(LocalText.GetInstance().GetAppText(AppTextDef.Dlg_Update_SuccessDownload), Update(firmware));
+            // An image no longer than its skipped head fails inside the worker; the port is released for the next update.
+            Assert.StartsWith(LocalText.GetInstance().GetAppText("DlgUARTUpdate_Fail") + " ", Update(HexFile(256)));
+            Assert.Equal(LocalText.GetInstance().GetAppText(AppTextDef.Dlg_Update_SuccessDownload), Update(firmware));
 
             ServiceManager.ConfigService.SelectedPort = 8;
             Assert.StartsWith(LocalText.GetInstance().GetAppText("DlgUARTUpdate_FailOpenSerialPort"), Update(firmware));
