@@ -46,6 +46,18 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void TheUploadOpensWithAnEmptyListWhenNoUnitIsOfTheType()
+        {
+            StandIn.Connect();
+            Assert.True(Ui.WaitFor(() => RoomTests.Text("21.00.10", "VAR_in_model_information") != null));
+
+            EHSUploadDialog dialog = new EHSUploadDialog(EHSEvents.EHSMonoInstall);
+
+            Assert.Empty(Ui.Field<ComboBox>(dialog, "cmbbx_EHSDeviceUnits").Items);
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void AWrongAuthenticationKeyIsRefusedAndNothingIsStored()
         {
             AuthenticateUserDialog dialog = new AuthenticateUserDialog();

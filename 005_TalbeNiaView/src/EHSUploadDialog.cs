@@ -119,8 +119,8 @@ namespace TalbeNia.View
                 items.Value = unitses;
                 cmbbx_EHSDeviceUnits.Items.Add(items);
             }
-            // With no matching unit the list is empty, and setting index 0 throws.
-            cmbbx_EHSDeviceUnits.SelectedIndex = 0;
+            // With no matching unit the list is empty, and nothing is selected.
+            cmbbx_EHSDeviceUnits.SelectedIndex = cmbbx_EHSDeviceUnits.Items.Count > 0 ? 0 : -1;
         }
 
         /// <summary>
