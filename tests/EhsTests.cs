@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using TalbeNia.Controller;
 using TalbeNia.Service;
 using TalbeNia.Shared;
+using TalbeNia.Shared.NASA;
 using TalbeNia.View;
 using Xunit;
 
@@ -13,13 +14,13 @@ namespace TalbeNia.Tests
     [Collection("StandIn")]
     public class EhsTests
     {
-        private static EHSUploadDialog Upload()
+        private static EHSUploadDialog Upload(string workbook = "ehs.xlsx")
         {
             EHSUploadDialog dialog = new EHSUploadDialog(EHSEvents.EHSLowTempInstall);
             ComboBox units = Ui.Field<ComboBox>(dialog, "cmbbx_EHSDeviceUnits");
             units.SelectedIndex = units.Items.Cast<ComboboxItem>().ToList().FindIndex(i => i.Text == "21.00.16");
             dialog.GetType().GetField("FileName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(dialog, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ehs.xlsx"));
+                .SetValue(dialog, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", workbook));
             Ui.Click(dialog, "btn_Upload_Click");
             return dialog;
         }
@@ -29,10 +30,20 @@ namespace TalbeNia.Tests
         {
             StandIn.Connect();
             Assert.True(Ui.WaitFor(() => RoomTests.Unit("10.00.00") != null && RoomTests.Text("21.00.10", "VAR_in_model_information") != null));
+            int answered = 0;
+            ServiceManager.CommunicationService.Communicator.NasaPacketReceived += (s, e) =>
+                answered += e.Packet.Command.PacketType == NPacketType.Response && e.Packet.Sa.ToString() == "21.00.10" ? e.Packet.MessageSetList.Count : 0;
 
             Assert.True(Upload().IsSuccess);
             Assert.True(Ui.WaitFor(() => RoomTests.Value("21.00.10", "VAR_IN_FSV_WATER_OUT_UPPER") == 45.5));
             Assert.Equal(18, RoomTests.Value("21.00.10", "VAR_IN_FSV_ROOM_LOWER"));
+            Assert.True(Ui.WaitFor(() => answered == 4), "each of the four values is sent once, not " + answered);
+
+            // A sheet with fewer rows than the frame has values: the rows there are uploaded, the rest are left.
+            Assert.True(Upload("ehs-short.xlsx").IsSuccess);
+            Assert.True(Ui.WaitFor(() => RoomTests.Value("21.00.10", "VAR_IN_FSV_WATER_OUT_LOWER") == 28));
+            Assert.Equal(50, RoomTests.Value("21.00.10", "VAR_IN_FSV_WATER_OUT_UPPER"));
+            Assert.Equal(25.5, RoomTests.Value("21.00.10", "VAR_IN_FSV_ROOM_UPPER"));
 
             StandIn.Silence(true);
             try

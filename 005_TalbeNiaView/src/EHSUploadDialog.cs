@@ -214,8 +214,9 @@ namespace TalbeNia.View
                             {
                                 foreach (GadgetEntity gadgetEntity in gadget.GadgetEntities)
                                 {
-                                    // An empty cell skips its entity and sends nothing for it.
-                                    if (lstCellValues[j] == null)
+                                    // An empty or missing cell skips its entity and sends nothing
+                                    // for it.
+                                    if (j >= lstCellValues.Count || lstCellValues[j] == null)
                                     {
                                         j++;
                                         continue;
@@ -240,14 +241,18 @@ namespace TalbeNia.View
                                         npacket.MessageSetList.Clear();
                                     }
                                 }
-                                // This sends whatever remains after each gadget. When the last
-                                // batch was exactly 10 and was just sent, an empty packet goes out
-                                // here.
+                                // This sends whatever remains after each gadget and then clears
+                                // the packet. An empty packet is not sent.
+                                if (npacket.MessageSetList.Count == 0)
+                                {
+                                    continue;
+                                }
                                 CrpResult crps = ServiceManager.CommunicationService.NSend(npacket);
                                 if (crps.State != CrpState.Success)
                                 {
                                     IsFail = true;
                                 }
+                                npacket.MessageSetList.Clear();
                             }
 
                         }
