@@ -188,7 +188,7 @@ namespace TalbeNia.View
                 }
                 XmlDocument xdoc = new XmlDocument();
                 C1.C1Excel.C1XLBook _xlBook = new C1XLBook();
-                FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
+                using FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                 _xlBook.Load(FileName, FileFormat.OpenXml);
                 List<object> lstCellValues = new List<object>();
                 int j = 0;
