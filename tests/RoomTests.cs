@@ -44,6 +44,8 @@ namespace TalbeNia.Tests
 
             temperature.Text = "40";
             Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiApplyButton_Click")));
+            temperature.Text = "2a";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiApplyButton_Click")));
 
             temperature.Text = "26";
             Ui.Click(dialog, "_uiApplyButton_Click");

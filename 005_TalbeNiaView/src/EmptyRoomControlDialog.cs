@@ -521,7 +521,12 @@ namespace TalbeNia.View
 
                 // The text cannot be empty at this point, and the KeyPress filter allows only up
                 // to three digits. Text pasted in can still get past that filter.
-                double settemp = Convert.ToDouble(_uiTempTextBox.Text.ToString());
+                double settemp;
+                if (!double.TryParse(_uiTempTextBox.Text, out settemp))
+                {
+                    ShowWarningMessageBox(LocalText.GetInstance().GetAppText("Idiom_Warning"), LocalText.GetInstance().GetAppText("EmptyRoomControl_SetTemp_Warning"));
+                    return false;
+                }
 
                 //섭씨일떄
                 if (_isTempUnit)
@@ -791,7 +796,12 @@ namespace TalbeNia.View
                     return false;
                 }
 
-                double settemp = Convert.ToDouble(_uiTempTextBox_Enter.Text.ToString());
+                double settemp;
+                if (!double.TryParse(_uiTempTextBox_Enter.Text, out settemp))
+                {
+                    ShowWarningMessageBox(LocalText.GetInstance().GetAppText("Idiom_Warning"), LocalText.GetInstance().GetAppText("EmptyRoomControl_SetTemp_Warning"));
+                    return false;
+                }
 
                 //섭씨일떄
                 if (_isTempUnit)
