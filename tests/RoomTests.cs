@@ -57,6 +57,29 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void OccupiedRoomControlAppliedThroughTheDialogShowsInItsList()
+        {
+            StandIn.Connect();
+            Assert.True(Ui.WaitFor(() => Unit("20.00.00") != null));
+            EmptyRoomControlDialog dialog = new EmptyRoomControlDialog();
+            ListView units = Ui.Field<ListView>(dialog, "_uiDeviceListView_Enter");
+            foreach (ListViewItem item in units.Items)
+                item.Checked = ((NAddress)item.Tag).Address == 0;
+            Ui.Field<ComboBox>(dialog, "_uiOperationComboBox_Enter").SelectedIndex = 1;
+            Ui.Field<ComboBox>(dialog, "_uiFanSpeedComboBox_Enter").SelectedIndex = 1;
+            TextBox temperature = Ui.Field<TextBox>(dialog, "_uiTempTextBox_Enter");
+
+            temperature.Text = "2a";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiApplyButton_Enter_Click")));
+
+            temperature.Text = "23";
+            Ui.Click(dialog, "_uiApplyButton_Enter_Click");
+            Assert.True(Ui.WaitFor(() => Value("20.00.00", "VAR_in_Enter_Room_Set_Temp") == 23));
+            Assert.Equal("23", units.CheckedItems[0].SubItems["VAR_in_Enter_Room_Set_Temp"].Text);
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void HardwareTestShowsSuccessFromTheUnitAndFailureWithoutOne()
         {
             StandIn.Connect();

@@ -123,10 +123,9 @@ namespace TalbeNia.View
         {
             DeviceUnit device = sender as DeviceUnit;
 
-            // Only the empty-room list is refreshed here. The room-entry list's sub-items are
-            // filled once when the row is created and again whenever UpdateListViewItem_EnterRoom
-            // runs.
-            foreach (ListViewItem lvi in _uiDeviceListView.Items)
+            // Both the empty-room list and the room-entry list are refreshed here.
+            foreach (ListView listView in new ListView[] { _uiDeviceListView, _uiDeviceListView_Enter })
+            foreach (ListViewItem lvi in listView.Items)
             {
                 string deviceAddr =  device.Address.ToString();
                 // The address text is re-encoded the same way as in UpdateListViewItem. Without
