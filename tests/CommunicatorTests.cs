@@ -67,5 +67,15 @@ namespace TalbeNia.Tests
             Assert.Equal(truncated.Length + corrupted.Length, noise.Sum(n => n.Length));
             Assert.False(NPacket.CheckValidPacket(new byte[] { 0x32, 0x00, 0x34 }));
         }
+
+        [Fact]
+        public void RingBufferSearchFromAnOverwrittenPositionFindsOnlyHeldBytes()
+        {
+            var buffer = new NRingBuffer(4);
+            foreach (byte b in new byte[] { 1, 2, 3, 4, 5, 6 }) buffer.Write(b);
+
+            Assert.Equal(4, buffer.FindIndex(0, 5));
+            Assert.Equal(5, buffer.FindIndex(-1, 6));
+        }
     }
 }

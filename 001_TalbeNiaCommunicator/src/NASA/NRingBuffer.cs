@@ -85,8 +85,12 @@ namespace TalbeNia.Communicator.NASA
                 throw new ArgumentOutOfRangeException();
             }
 
-            // The search can start below base. Slots older than base then hold overwritten bytes,
-            // and a match there comes from newer data.
+            // Slots older than base hold overwritten bytes, so a search from below base starts at
+            // base.
+            if (startPosition < _base)
+            {
+                startPosition = _base;
+            }
             int size = _position - startPosition + 1;
             for (int i = 0; i < size; i++)
             {
