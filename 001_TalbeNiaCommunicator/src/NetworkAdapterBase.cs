@@ -377,17 +377,19 @@ namespace TalbeNia.Communicator
             }
 
             // 패킷 수신된게 존재하면 Response를 이벤트 전달함
-            if (responseWaitingCrp != null)
+            // The send thread may replace or clear the field meanwhile, so one request is read once.
+            NASA.Crp waitingCrp = responseWaitingCrp;
+            if (waitingCrp != null)
             {
                 // A reply matches when its destination is the request's source and its packet
                 // number is the same.
-                if (responseWaitingCrp.RequestPacket.Sa.Key == e.Packet.Da.Key)
+                if (waitingCrp.RequestPacket.Sa.Key == e.Packet.Da.Key)
                 {
-                    if (responseWaitingCrp.RequestPacket.Command.PacketNumber == e.Packet.Command.PacketNumber)
+                    if (waitingCrp.RequestPacket.Command.PacketNumber == e.Packet.Command.PacketNumber)
                     {
-                        responseWaitingCrp.Result = new NASA.CrpResult(NASA.CrpState.Responded);
-                        responseWaitingCrp.Result.ResponsePacket = e.Packet;
-                        responseWaitingCrp.ResponseWaitHandle.Set();
+                        waitingCrp.Result = new NASA.CrpResult(NASA.CrpState.Responded);
+                        waitingCrp.Result.ResponsePacket = e.Packet;
+                        waitingCrp.ResponseWaitHandle.Set();
                     }
                 }
             }
