@@ -232,7 +232,9 @@ namespace TalbeNia.Communicator
         void SendQueueProc(object sender, DoWorkEventArgs e)
         {
             System.Threading.Thread.CurrentThread.Name = "SendQueueProc Thread";
-            while (!_backgroundWorker.CancellationPending && _status != CommunicationStatus.Closed)
+            // The loop of a reopened communicator waits until the loop of its last opening has ended.
+            Monitor.Enter(_crpSendQueue);
+            while (!((BackgroundWorker)sender).CancellationPending && _status != CommunicationStatus.Closed)
             {
                 if (_crpSendQueue.Count > 0)
                 {
@@ -293,6 +295,7 @@ namespace TalbeNia.Communicator
                     responseWaitingCrp = null;
                 }
             }
+            Monitor.Exit(_crpSendQueue);
         }
 
         public CommunicatorBase(Object[] parameters)
@@ -404,8 +407,15 @@ namespace TalbeNia.Communicator
             if (_adapter.Open())
             {
                 _status = CommunicationStatus.Opened;
-                // Handlers are added on every Open, while Close removes only the parser handlers.
-                // Reopening therefore adds another RunWorkerCompleted handler.
+                // The worker of the last opening may not have ended yet; a new one then sends once it has.
+                if (_backgroundWorker.IsBusy)
+                {
+                    _backgroundWorker = new BackgroundWorker();
+                    _backgroundWorker.WorkerReportsProgress = true;
+                    _backgroundWorker.WorkerSupportsCancellation = true;
+                    _backgroundWorker.DoWork += new DoWorkEventHandler(SendQueueProc);
+                    _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(_backgroundWorker_ProgressChanged);
+                }
                 _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_backgroundWorker_RunWorkerCompleted);
                 _backgroundWorker.RunWorkerAsync();
 
@@ -462,6 +472,8 @@ namespace TalbeNia.Communicator
             // down.
             _nParser.NasaPacketReceived -= Event_nParser_NasaPacketReceived;
             _nParser.EntityReceived -= _nParser_EntityReceived;
+            _tokenizer.Adapter = null;
+            _backgroundWorker.CancelAsync();
             _packetCount = 0;
             _adapter.Close();
         }

@@ -54,6 +54,13 @@ namespace TalbeNia.Communicator
 				return false;
 			}
 
+			// The read of the last opening may not have ended yet; a new worker then reads once it has.
+			if (_readThread.IsBusy)
+			{
+				_readThread = new BackgroundWorker();
+				_readThread.WorkerSupportsCancellation = true;
+				_readThread.DoWork += new DoWorkEventHandler(_backgroundWorker_DoWork);
+			}
 			_readThread.RunWorkerAsync();
 			_isClosed = false;
 
@@ -120,7 +127,8 @@ namespace TalbeNia.Communicator
 
 			Thread.CurrentThread.Name = "Serial Data Receiving Thread";
 
-			while (_readThread.CancellationPending == false && _serialDevice.IsOpen)
+			Monitor.Enter(_serialDevice);
+			while (((BackgroundWorker)sender).CancellationPending == false && _serialDevice.IsOpen)
 			{
 				try
 				{
@@ -144,6 +152,7 @@ namespace TalbeNia.Communicator
 				{
 				}
 			}
+			Monitor.Exit(_serialDevice);
 		}
 
 		#endregion
