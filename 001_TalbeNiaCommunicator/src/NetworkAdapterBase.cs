@@ -416,6 +416,7 @@ namespace TalbeNia.Communicator
                     _backgroundWorker.DoWork += new DoWorkEventHandler(SendQueueProc);
                     _backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(_backgroundWorker_ProgressChanged);
                 }
+                _backgroundWorker.RunWorkerCompleted -= _backgroundWorker_RunWorkerCompleted;
                 _backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_backgroundWorker_RunWorkerCompleted);
                 _backgroundWorker.RunWorkerAsync();
 
