@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using TalbeNia.Communicator;
+using TalbeNia.Communicator.NASA;
 using TalbeNia.Service;
 using TalbeNia.Shared;
 using TalbeNia.Shared.NASA;
@@ -35,6 +36,28 @@ namespace TalbeNia.Tests
             Assert.True(ServiceManager.ReplayService.Open(record));
             Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.01") != null && RoomTests.Unit("20.00.01").DataEntities.ContainsKey("VAR_in_model_information")));
             ServiceManager.ReplayService.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AReopenedLinkAnswersAndItsNewBackupRecordsEachPacketOnce()
+        {
+            StandIn.Connect();
+            var serial = (SerialCommunicator)ServiceManager.CommunicationService.Communicator;
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-backup-" + System.Guid.NewGuid().ToString("N"));
+            serial.StartBackup(new BackupInfo { ModelKey = "DVM S NASA", ModelName = "DVM S", Version = "1.0", BackupDirectory = Path.Combine(folder, "1") });
+
+            serial.Close();
+            Assert.True(serial.Open());
+            serial.StartBackup(new BackupInfo { ModelKey = "DVM S NASA", ModelName = "DVM S", Version = "1.0", BackupDirectory = Path.Combine(folder, "2") });
+            Ui.WaitFor(() => false, 2500);
+            serial.StopBackup();
+            Ui.WaitFor(() => false, 200);
+
+            int recorded = Directory.GetFiles(Path.Combine(folder, "2"), "*.ndvr", SearchOption.AllDirectories).Sum(f => File.ReadLines(f).Count(l => l.StartsWith("RCV/")));
+            Assert.InRange(recorded, 1, (int)serial.NReceivedPacketCount);
+            Assert.Equal(CrpState.Responded, ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8065, 0)).State);
+            ServiceManager.CommunicationService.Close();
             Directory.Delete(folder, true);
         }
     }

@@ -619,11 +619,7 @@ namespace TalbeNia.Communicator
             // The status is set to Closed first so that the send loop, which checks the status,
             // stops.
             _status = CommunicationStatus.Closed;
-            if (_saveRawData != null)
-            {
-                _saveRawData.Dispose();
-                _saveRawData = null;
-            }
+            StopBackup();
             base.Close();
         }
 
