@@ -627,12 +627,12 @@ namespace TalbeNia.Communicator
 
         public void StartBackup(BackupInfo info)
         {
+            // A backup already running is stopped first, so its file is closed and the handlers
+            // are added once.
+            StopBackup();
             _saveRawData = new SaveRawData(info);
             _saveRawData.Initialize();
 
-            // The handlers are added again on each call. Calling StartBackup twice without
-            // StopBackup records each packet twice and replaces the earlier SaveRawData without
-            // disposing it.
             _tokenizer.UndefinedDataReceived += _tokenizer_UndefinedDataReceived;
             _tokenizer.PacketReceived += _tokenizer_PacketReceived;
         }
