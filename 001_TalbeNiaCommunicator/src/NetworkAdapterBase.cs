@@ -666,27 +666,30 @@ namespace TalbeNia.Communicator
 
         public void _tokenizer_PacketReceived(object sender, BytesReceiveEventArgs e)
         {
-            if (_saveRawData != null)
+            SaveRawData saveRawData = _saveRawData;
+            if (saveRawData != null)
             {
-                _saveRawData.SavePacket("RCV/", e);
+                saveRawData.SavePacket("RCV/", e);
             }
         }
 
         public void _tokenizer_UndefinedDataReceived(object sender, BytesReceiveEventArgs e)
         {
-            if (_saveRawData != null)
+            SaveRawData saveRawData = _saveRawData;
+            if (saveRawData != null)
             {
-                _saveRawData.SavePacket("NOISE/", e);
+                saveRawData.SavePacket("NOISE/", e);
             }
         }
 
         public override bool Send(byte[] data)
         {
-            if (_saveRawData != null)
+            SaveRawData saveRawData = _saveRawData;
+            if (saveRawData != null)
             {
                 // The outgoing packet is recorded before it is sent, so it is logged even if the
                 // adapter send fails.
-                _saveRawData.SavePacket("SND/", new BytesReceiveEventArgs(data, DateTime.Now));
+                saveRawData.SavePacket("SND/", new BytesReceiveEventArgs(data, DateTime.Now));
             }
 
             return base.Send(data);
