@@ -99,9 +99,10 @@ namespace TalbeNia.Communicator.NASA
 		/// </summary>
 		public void RaiseTransactionFinishEvent()
 		{
-			if (_transactionFinish != null)
+			EventHandler transactionFinish = _transactionFinish;
+			if (transactionFinish != null)
 			{
-				_transactionFinish(this, new EventArgs());
+				transactionFinish(this, new EventArgs());
 			}
 		}
 	}
