@@ -148,8 +148,13 @@ namespace TalbeNia.Communicator
 					// must not touch the UI without marshalling.
 					OnDataReceived(new BytesReceiveEventArgs(data, DateTime.Now));
 				}
+				catch (TimeoutException)
+				{
+				}
 				catch (Exception)
 				{
+					// Other errors come back at once, so the next read waits as long as a timeout.
+					Thread.Sleep(_serialDevice.ReadTimeout);
 				}
 			}
 			Monitor.Exit(_serialDevice);
