@@ -92,8 +92,9 @@ namespace TalbeNia.Communicator
             // error.
             _receivedByteCount += (uint)e.Data.Length;
 
-            if (DataReceived != null)
-                DataReceived(this, e);
+            EventHandler<BytesReceiveEventArgs> dataReceived = DataReceived;
+            if (dataReceived != null)
+                dataReceived(this, e);
         }
         #endregion
 
