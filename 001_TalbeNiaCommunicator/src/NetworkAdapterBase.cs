@@ -233,7 +233,8 @@ namespace TalbeNia.Communicator
         void SendQueueProc(object sender, DoWorkEventArgs e)
         {
             System.Threading.Thread.CurrentThread.Name = "SendQueueProc Thread";
-            // The loop of a reopened communicator waits until the loop of its last opening has ended.
+            // The loop of a reopened communicator waits until the loop of its last opening has
+            // ended.
             Monitor.Enter(_crpSendQueue);
             while (!((BackgroundWorker)sender).CancellationPending && _status != CommunicationStatus.Closed)
             {
@@ -381,7 +382,7 @@ namespace TalbeNia.Communicator
             }
 
             // 패킷 수신된게 존재하면 Response를 이벤트 전달함
-            // The send thread may replace or clear the field meanwhile, so one request is read once.
+            // The send thread may replace or clear the field meanwhile, so it is read once.
             NASA.Crp waitingCrp = responseWaitingCrp;
             if (waitingCrp != null)
             {
@@ -408,7 +409,8 @@ namespace TalbeNia.Communicator
             if (_adapter.Open())
             {
                 _status = CommunicationStatus.Opened;
-                // The worker of the last opening may not have ended yet; a new one then sends once it has.
+                // The worker of the last opening may not have ended yet; a new one then sends once
+                // it has.
                 if (_backgroundWorker.IsBusy)
                 {
                     _backgroundWorker = new BackgroundWorker();

@@ -54,7 +54,8 @@ namespace TalbeNia.Communicator
 				return false;
 			}
 
-			// The read of the last opening may not have ended yet; a new worker then reads once it has.
+			// The read of the last opening may not have ended yet; a new worker then reads once it
+			// has.
 			if (_readThread.IsBusy)
 			{
 				_readThread = new BackgroundWorker();
