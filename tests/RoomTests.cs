@@ -88,6 +88,15 @@ namespace TalbeNia.Tests
             Ui.Click(view, "_uiApplyFan_Click");
             Assert.Equal("Success", response.Text);
 
+            view.Show();
+            Ui.Field<TextBox>(view, "_uiOutdoorEEVText").Text = "500";
+            Ui.Click(view, "_uiApplyOutdoorEEV_Click");
+            view.Close();
+            Assert.True(Ui.WaitFor(() => view.IsDisposed));
+            Assert.Equal(32767, ServiceManager.CommunicationService.NSend(NPacket.Create(new NAddress(0x10, 0, 0), NPacketType.Command, NDataType.Read, 0x8229, 0)).ResponsePacket.MessageSetList[0].MsgValue);
+            view = new HWTestView();
+            response = Ui.Field<Label>(view, "_response");
+
             ServiceManager.CommunicationService.Close();
             Ui.Click(view, "_uiApplyFan_Click");
             Assert.StartsWith("Fail", response.Text);

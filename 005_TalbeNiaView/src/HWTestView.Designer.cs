@@ -325,6 +325,7 @@ namespace TalbeNia.View
             this.MinimizeBox = false;
             this.Name = "HWTestView";
             this.Load += new System.EventHandler(this.HWTestView_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HWTestView_FormClosing);
             this.Outdoor.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.groupBox6.ResumeLayout(false);

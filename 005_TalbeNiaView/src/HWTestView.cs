@@ -99,6 +99,17 @@ namespace TalbeNia.View
             Close();
         }
 
+        private void HWTestView_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The close box and Alt+F4 close the way the cancel button does, so the valves are
+            // reset and the service is closed on every close path.
+            if (_response.Text != "Resetting and Closing......")
+            {
+                e.Cancel = true;
+                BeginInvoke(new EventHandler(_uiButtonCancel_Click), this, EventArgs.Empty);
+            }
+        }
+
         /// <summary>
         /// Extract ControlLevel value from the input value
         /// </summary>
