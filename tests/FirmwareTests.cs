@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using TalbeNia.Service;
@@ -28,12 +29,19 @@ namespace TalbeNia.Tests
         }
 
         /// <summary>Starts the view's update and waits until the view unlocks; returns its last message.</summary>
-        private static string Update(string file)
+        private static string Update(string file, bool closeMidway = false)
         {
             UARTUpdateView view = new UARTUpdateView();
             Ui.Field<TextBox>(view, "_uiFilePath").Text = file;
             Ui.Click(view, "_uiStartButton_Click");
             Assert.False(Ui.Field<Button>(view, "_uiCloseButton").Enabled);
+            if (closeMidway)
+            {
+                Assert.True(Ui.WaitFor(() => Ui.Field<ProgressBar>(view, "_uiProgressBar").Value > 0, 30000));
+                FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => view.GetType().GetMethod("UARTUpdateView_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, closing })));
+                Assert.True(closing.Cancel);
+            }
             Assert.True(Ui.WaitFor(() => Ui.Field<Button>(view, "_uiCloseButton").Enabled, 60000));
             string message = Ui.Field<Label>(view, "_uiMessageLabel").Text;
             view.Dispose();
@@ -47,7 +55,7 @@ namespace TalbeNia.Tests
             ServiceManager.CommunicationService.Close();
             string firmware = HexFile(0x4000 + 2500);
 
-            Assert.Equal(LocalText.GetInstance().GetAppText(AppTextDef.Dlg_Update_SuccessDownload), Update(firmware));
+            Assert.Equal(LocalText.GetInstance().GetAppText(AppTextDef.Dlg_Update_SuccessDownload), Update(firmware, true));
             // An image no longer than its skipped head fails inside the worker; the port is released for the next update.
             Assert.StartsWith(LocalText.GetInstance().GetAppText("DlgUARTUpdate_Fail") + " ", Update(HexFile(256)));
             Assert.Equal(LocalText.GetInstance().GetAppText(AppTextDef.Dlg_Update_SuccessDownload), Update(firmware));

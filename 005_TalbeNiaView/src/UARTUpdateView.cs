@@ -115,9 +115,10 @@ namespace TalbeNia.View
             {
                 MessageBox.Show(LocalText.GetInstance().GetDomainText("MSGDeviceUpdating"), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 e.Cancel = true;
+                return;
             }
 
-            // Runs even when the close was cancelled, so the service is reset mid-update.
+            // Runs only when the close goes ahead, so an update running is not cut off.
             _service.Reset();
         }
 
