@@ -83,6 +83,18 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void IndoorAddressDialogRefusesAListedAddressTypedInLowercase()
+        {
+            ListView units = new ListView();
+            units.Items.Add(new ListViewItem(new[] { "20.00.0A", "0A" }));
+            IndoorAddressInputDialog dialog = new IndoorAddressInputDialog(units);
+            Ui.Field<TextBox>(dialog, "textBox1").Text = "0a";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiOKButton_Click")));
+            Assert.Null(dialog.SetAddress);
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void AddressChangeMovesTheUnitAndASilentUnitAsksToRetryOrCancel()
         {
             StandIn.Connect();

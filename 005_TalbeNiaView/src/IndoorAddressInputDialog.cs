@@ -44,7 +44,7 @@ namespace TalbeNia.View
             {
                 foreach (ListViewItem tmpList in _uiAddressList.Items)
                 {
-                    if (tmpList.SubItems[1].Text.ToString().TrimStart(new char[] { '0' }) == textBox1.Text.ToString().TrimStart(new char[]{'0'}))
+                    if (string.Equals(tmpList.SubItems[1].Text.ToString().TrimStart(new char[] { '0' }), textBox1.Text.ToString().TrimStart(new char[]{'0'}), StringComparison.OrdinalIgnoreCase))
                     {
                         textBox1.Text = string.Empty;
                         MessageBox.Show("Please Set Another Address For Indoor.", "Duplicate Address Error", MessageBoxButtons.OK);
