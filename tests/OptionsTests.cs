@@ -18,7 +18,8 @@ namespace TalbeNia.Tests
         {
             StandIn.Connect();
             Assert.True(Ui.WaitFor(() => RoomTests.Unit("20.00.00") != null && RoomTests.Unit("20.00.01") != null));
-            IndoorOptionWritingView view = new IndoorOptionWritingView(UserInfo.None);
+            IndoorOptionWritingView view = new IndoorOptionWritingView(UserInfo.None) { IsDirectComm = true };
+            view.GetType().GetMethod("_uiDirectCheckBox_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new CheckBox(), System.EventArgs.Empty });
             foreach (ListViewItem item in view._uiDeviceListView.Items)
                 item.Checked = ((NAddress)item.Tag).Address <= 1;
 

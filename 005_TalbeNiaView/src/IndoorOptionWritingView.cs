@@ -1062,7 +1062,7 @@ namespace TalbeNia.View
 
         /// <summary>
         /// The list is rebuilt from the tracked units, and new units are again added as they
-        /// appear. IsDirectComm ends up true whatever the checkbox state.
+        /// appear. IsDirectComm ends up as the checkbox state.
         /// </summary>
         private void _uiDirectCheckBox_CheckedChanged(object sender, EventArgs e)
         {
@@ -1079,7 +1079,7 @@ namespace TalbeNia.View
             this._deviceUnitUpdateWhenAdd = true;
 
 
-            IsDirectComm = true;
+            IsDirectComm = ((CheckBox)sender).Checked;
         }
 
         /// <summary>
