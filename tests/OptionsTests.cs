@@ -37,6 +37,11 @@ namespace TalbeNia.Tests
             Assert.True(Ui.WaitFor(() => RoomTests.Text("20.00.00", "STR_ad_option_basic") == written
                 && RoomTests.Text("20.00.01", "STR_ad_option_basic") == written, 60000));
             Assert.NotEqual(written, RoomTests.Text("20.00.02", "STR_ad_option_basic"));
+            view.Show();
+            view.Close();
+            ListViewItem.ListViewSubItem shown = view._uiDeviceListView.Items[0].SubItems["STR_ad_option_basic"];
+            shown.Text = "";
+            Assert.False(Ui.WaitFor(() => shown.Text != "", 3000));
             view.Dispose();
         }
 

@@ -1040,6 +1040,11 @@ namespace TalbeNia.View
 
             ServiceManager.EEPROMWriteService.SystemFeedbackReceived -= EEPROMWriteService_SystemFeedbackReceived;
 
+            foreach (DeviceUnit unit in _foundOutdoorUnits.Values)
+            {
+                unit.EntityUpdated -= DeviceEntityUpdated;
+            }
+
             this.Close();
         }
 
