@@ -58,6 +58,7 @@ namespace TalbeNia.View
             {
                 _uiFilePath.Text = openDialog.FileName;
             }
+            openDialog.Dispose();
         }
 
         private void _setDeviceTypeName(string filename)
