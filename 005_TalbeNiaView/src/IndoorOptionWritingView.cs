@@ -672,8 +672,11 @@ namespace TalbeNia.View
 
             try
             {
-                XmlReader reader = XmlReader.Create(dialog.FileName);
-                XPathDocument doc = new XPathDocument(reader);
+                XPathDocument doc;
+                using (XmlReader reader = XmlReader.Create(dialog.FileName))
+                {
+                    doc = new XPathDocument(reader);
+                }
                 XPathNavigator navigator = doc.CreateNavigator();
 
                 // Orders 1, 2, 3 and 5 match the fixed first digit in the masks of the Product0,
@@ -1104,7 +1107,7 @@ namespace TalbeNia.View
                 _maskedTextBox_Installation3.Text = optionForm.installCode3;
             }
 
-     
+            optionForm.Dispose();
         }
     }
 }
