@@ -31,11 +31,21 @@ namespace TalbeNia.Tests
             view._maskedTextBox_Product1.Text = code[1];
             view._maskedTextBox_Product2.Text = code[2];
             view._maskedTextBox_Product3.Text = code[3];
+            view._maskedTextBox_Installation0.Text = "2A2B3";
+            view._maskedTextBox_Installation2_0.Text = "5A2B3";
+            view._maskedTextBox_Installation1.Text = view._maskedTextBox_Installation2_1.Text = "C4D5E";
+            view._maskedTextBox_Installation2.Text = view._maskedTextBox_Installation2_2.Text = "6F708";
+            view._maskedTextBox_Installation3.Text = view._maskedTextBox_Installation2_3.Text = "192A3";
+            int resets = 0;
+            System.EventHandler<SystemFeedbackArgs> reset = (s, e) => { if (e.SystemMessage == "Device Reset") resets++; };
+            ServiceManager.EEPROMWriteService.SystemFeedbackReceived += reset;
             Ui.Click(view, "_uiWriteButton_Click");
 
             string written = string.Join("-", code);
             Assert.True(Ui.WaitFor(() => RoomTests.Text("20.00.00", "STR_ad_option_basic") == written
                 && RoomTests.Text("20.00.01", "STR_ad_option_basic") == written, 60000));
+            Assert.True(Ui.WaitFor(() => RoomTests.Text("20.00.01", "STR_ad_option_install_2") == "5A2B3-C4D5E-6F708-192A3" && resets == 2, 60000));
+            ServiceManager.EEPROMWriteService.SystemFeedbackReceived -= reset;
             Assert.NotEqual(written, RoomTests.Text("20.00.02", "STR_ad_option_basic"));
             view.Show();
             view.Close();
