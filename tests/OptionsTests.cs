@@ -111,6 +111,16 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void McuPortDialogRefusesAnAddressWithoutItsPort()
+        {
+            MCUPortInputDialog dialog = new MCUPortInputDialog(3, 10);
+            Ui.Field<ComboBox>(dialog, "cb_McuPort").Text = "";
+            Assert.NotNull(WindowTests.CloseWhenShown<Form>(() => Ui.Click(dialog, "_uiOKButton_Click")));
+            Assert.Null(dialog.SetAddress);
+            dialog.Dispose();
+        }
+
+        [Fact]
         public void AddressChangeMovesTheUnitAndASilentUnitAsksToRetryOrCancel()
         {
             StandIn.Connect();
