@@ -87,6 +87,24 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void AReplayRaisesItsEndOnceAndWaits()
+        {
+            Ui.Install();
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            string record = MakeRecord(folder, 1, 0);
+            FileAdapter adapter = new FileAdapter(record);
+            int ends = 0;
+            adapter.ReplayEndReached += (s, e) => ends++;
+
+            Assert.True(adapter.Open());
+            Ui.WaitFor(() => false, 1500);
+
+            Assert.Equal(1, ends);
+            adapter.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AFileThatIsNotARecordIsRefused()
         {
             string notARecord = Path.GetTempFileName();

@@ -242,10 +242,12 @@ namespace TalbeNia.Communicator
 			{
 				string line = ReadLine();
 
-				// At end of file the method still returns true, so the worker keeps looping and
-				// raises ReplayEndReached on each pass until cancelled or paused.
+				// At end of file the adapter pauses and raises ReplayEndReached once; it reads on
+				// when resumed.
 				if (line == "EOF")
 				{
+					_isPaused = true;
+
 					if (ReplayEndReached != null)
 					{
 						ReplayEndReached(this, null);

@@ -94,7 +94,7 @@ namespace TalbeNia.View
             _uiPlayButton.Enabled = true;
             IsPlayOn = true;
             ((FileCommunicator)ServiceManager.CommunicationService.Communicator).RecordTimeStampReceived += (s, t) => CurrentTime = t.DateTime;
-            // Raised on the replay's thread on every pass at the end: pause there, then show Play.
+            // Raised on the replay's thread once at the end: pause there, then show Play.
             SynchronizationContext window = SynchronizationContext.Current;
             ((FileCommunicator)ServiceManager.CommunicationService.Communicator).ReplayEndReached += (s, t) => { ((FileCommunicator)s).Pause(); window.Post(o => IsPlayOn = false, null); };
         }
