@@ -105,6 +105,33 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void AJumpBackAfterAJumpToTheMiddleLandsAtItsTime()
+        {
+            Ui.Install();
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            FileAdapter adapter = new FileAdapter(MakeRecord(folder, new int[40]));
+            DateTime played = DateTime.MinValue;
+            adapter.RecordTimeStampReceived += (s, e) => played = e.DateTime;
+            Func<DateTime, DateTime> jump = to =>
+            {
+                adapter.IsPaused = true;
+                Ui.WaitFor(() => false, 300);
+                played = DateTime.MinValue;
+                adapter.Move(to);
+                adapter.IsPaused = false;
+                Ui.WaitFor(() => played != DateTime.MinValue, 3000);
+                return played;
+            };
+            adapter.IsPaused = true;
+            Assert.True(adapter.Open());
+
+            Assert.True(jump(adapter.StartTime.AddSeconds(3.5)) > adapter.StartTime.AddSeconds(3));
+            Assert.True(jump(adapter.StartTime) < adapter.StartTime.AddSeconds(2));
+            adapter.Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AFileThatIsNotARecordIsRefused()
         {
             string notARecord = Path.GetTempFileName();

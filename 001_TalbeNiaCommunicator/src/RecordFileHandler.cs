@@ -37,7 +37,7 @@ namespace TalbeNia.Communicator
 
         /// <summary>
         /// Time found by the previous search probe; SearchTargetTime compares against it to stop
-        /// when two probes land on the same packet, and it is never reset between searches.
+        /// when two probes land on the same packet; each search starts it afresh.
         /// </summary>
         public DateTime tmpPrevTime;
         //
@@ -137,6 +137,7 @@ namespace TalbeNia.Communicator
                 long lStartPosition = 0;
 
                 long lTargetPosition = 0;
+                tmpPrevTime = DateTime.MinValue;
 
                 // The search begins at the middle of the file and halves the range on each probe.
                 int retCode = this.SearchTargetTime(fileStream, lStartPosition, lEndPosition, (lEndPosition - lStartPosition) / 2, requestedTime, out lTargetPosition);
