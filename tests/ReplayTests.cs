@@ -132,6 +132,24 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void ARecordEndingInManySentLinesEndsAtItsLastReceivedLine()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S NASA", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
+            recorder.Initialize();
+            byte[] packet = CommunicatorTests.FromUnit(new NMessageSet(0x40BD, 1));
+            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(packet, DateTime.Now));
+            for (int i = 0; i < 50000; i++)
+                recorder.SavePacket("SND/", new BytesReceiveEventArgs(packet, DateTime.Now));
+            recorder.Dispose();
+
+            FileAdapter adapter = new FileAdapter(recorder.RawDataFileName);
+
+            Assert.Equal(adapter.StartTime, adapter.EndTime);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AFileThatIsNotARecordIsRefused()
         {
             string notARecord = Path.GetTempFileName();

@@ -359,8 +359,8 @@ namespace TalbeNia.Communicator
 
 
         /// <summary>
-        /// Reads one byte at a time backwards from endCutPosition, recursing from each newline
-        /// until a line starting with RCV or NOISE is found; returns "" if none is found.
+        /// Reads one byte at a time backwards from endCutPosition, starting a new line at each
+        /// newline until a line starting with RCV or NOISE is found; returns "" if none is found.
         /// </summary>
         private static string ReadLastLine(StreamReader stream, long endCutPosition)
         { 
@@ -383,7 +383,8 @@ namespace TalbeNia.Communicator
                     {
                         return strOut;
                     }
-                    return ReadLastLine(stream, n);
+                    strOut = "";
+                    continue;
                 }
                 strOut = strOut.Insert(0, stream.CurrentEncoding.GetString(byteArr));
             }
