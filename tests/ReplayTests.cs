@@ -150,6 +150,23 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void ARecordSplitOnALaterDayReplaysAtItsOwnDate()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S NASA", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
+            recorder.StartTime = DateTime.Now.AddDays(-1);
+            recorder.Initialize();
+            recorder.CreateTimer(0, 0, 1);
+            Ui.WaitFor(() => false, 1500);
+            DateTime now = DateTime.Now;
+            recorder.SavePacket("RCV/", new BytesReceiveEventArgs(CommunicatorTests.FromUnit(new NMessageSet(0x40BD, 1)), now));
+            recorder.Dispose();
+
+            Assert.Equal(now.Date, new FileAdapter(recorder.RawDataFileName).StartTime.Date);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AFileThatIsNotARecordIsRefused()
         {
             string notARecord = Path.GetTempFileName();

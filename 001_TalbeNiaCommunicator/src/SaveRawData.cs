@@ -292,7 +292,7 @@ namespace TalbeNia.Communicator
             try
             {
                 // 날짜 생성
-                string strDate = string.Format("{0,4:D4}-{1,2:D2}-{2,2:D2}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                string strDate = string.Format("{0,4:D4}-{1,2:D2}-{2,2:D2}", _startTime.Year, _startTime.Month, _startTime.Day);
 
                 _streamWriter.WriteLine("S-NET pro ProtocolVersion=" + _version);
                 _streamWriter.WriteLine("ModelName=" + _modelKey);
