@@ -167,6 +167,24 @@ namespace TalbeNia.Tests
         }
 
         [Fact]
+        public void ARecordSplitInTwoMovesItsLastFileAndKeepsTheFirst()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "talbenia-replay-" + Guid.NewGuid().ToString("N"));
+            var recorder = new SaveRawData(new BackupInfo { ModelKey = "DVM S NASA", Version = "1.0", BackupDirectory = folder, ModelName = "DVM S" });
+            recorder.Initialize();
+            recorder.CreateTimer(0, 0, 1);
+            Ui.WaitFor(() => false, 1500);
+            recorder.Dispose();
+            recorder.UpdatedRawDataFileName = Path.Combine(folder, "Moved") + "\\last.ndvr";
+
+            recorder.ChangeFileName();
+
+            Assert.True(File.Exists(recorder.UpdatedRawDataFileName));
+            Assert.Single(Directory.GetFiles(Path.Combine(folder, "DVM S")));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void AFileThatIsNotARecordIsRefused()
         {
             string notARecord = Path.GetTempFileName();

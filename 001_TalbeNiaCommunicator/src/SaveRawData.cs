@@ -246,10 +246,9 @@ namespace TalbeNia.Communicator
 
                     string orignalFolderName = _origRawdataFileName.Substring(0, _origRawdataFileName.LastIndexOf(@"\"));
 
-                    if (updatedFolerName != orignalFolderName)
+                    if (updatedFolerName != orignalFolderName && Directory.GetFileSystemEntries(orignalFolderName).Length == 0)
                     {
-                        // Directory.Delete without recursion throws if the old folder still holds
-                        // other files.
+                        // The old folder goes only once empty; other recordings in it stay.
                         Directory.Delete(orignalFolderName);
                     }
                 }
