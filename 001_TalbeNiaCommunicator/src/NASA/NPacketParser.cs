@@ -302,14 +302,14 @@ namespace TalbeNia.Communicator.NASA
             builder.Append(thisMessage.Structure[infoDigits[3]].ToString("X2"));
             // for space between .
             builder.Append(" ");
-            // A byte 4 below 16 is shown as "*" plus the decimal value of its two-digit hex text.
-            // For example, 0x09 gives "*9", so "...10 20 30" becomes "... *92030".
+            // A byte 4 below 16 is shown as "*" plus its decimal value. For example, 0x09 gives
+            // "*9" and 0x0A "*10", so "...09 20 30" becomes "... *92030".
             if (thisMessage.Structure[infoDigits[4]] < 16)
             {
                 // "99" start with single charactor in 2 digitis format -> it should be shown in Two decimal digit format
                 // pCycleMICOM_SW_Version_Major_Info : 99 => 0x99 Format - 1 Byte
                 string version = thisMessage.Structure[infoDigits[4]].ToString("X2"); //9
-                version = "*" + Convert.ToInt32(version).ToString();
+                version = "*" + Convert.ToInt32(version, 16).ToString();
                 builder.Append(version);
             }
             else
@@ -350,7 +350,7 @@ namespace TalbeNia.Communicator.NASA
             if (thisMessage.Structure[infoDigits[4]] < 16)
             {
                 string version = thisMessage.Structure[infoDigits[4]].ToString("X2"); //9
-                version = "*" + Convert.ToInt32(version).ToString();
+                version = "*" + Convert.ToInt32(version, 16).ToString();
                 builder.Append(version);
             }
             else
@@ -435,8 +435,8 @@ namespace TalbeNia.Communicator.NASA
                 List<DataEntity> sendEntities = new List<DataEntity>();
 
                 // Child elements are handled in document order, and one entity instance is added
-                // for each Enum, Variable, Structure or Range child. A failed Condition clears
-                // whatever was collected before it. Elements after that point can still add the
+                // for each Enum, Variable or Range child; a Structure child adds its own. A failed
+                // Condition clears whatever was collected before it. Elements after that point can still add the
                 // entity again; only Range checks are suppressed from then on.
                 XPathNodeIterator childNodeIterator = protocol.SelectChildren(XPathNodeType.Element);
                 foreach (XPathNavigator element in childNodeIterator)
@@ -453,7 +453,6 @@ namespace TalbeNia.Communicator.NASA
                             break;
                         case "Structure":
                             ProcessStructureElemenet(thisMessage, protocol, resultEntity, element, sendEntities, timeStamp);
-                            sendEntities.Add(resultEntity);
                             break;
                         case "Condition":
                             if (!ProcessConditionElement(element, resultEntity, thisMessage))
@@ -2421,9 +2420,9 @@ namespace TalbeNia.Communicator.NASA
                     }
                     break;
             }
-            // The clone starts with the parent's ID, so positions without a case are still
-            // returned under that ID.
-            if (string.IsNullOrEmpty(subEntity.ID))
+            // The clone starts with the parent's ID, so a position without a case still has it
+            // and gives no entity.
+            if (subEntity.ID == entity.ID)
             {
                 return null;
             }
