@@ -262,7 +262,7 @@ namespace TalbeNia.Communicator
 				}
 
 				DateTime timeStamp = _fileHandler.GetLineTime(line);
-				string[] token = line.Split('/');
+				string[] token = line.Split(new char[] { '/' }, 3);
 				string packet = token[2];
 				// Records older than the last one sent are skipped, so a log that steps back in
 				// time never waits a negative gap.
@@ -340,6 +340,10 @@ namespace TalbeNia.Communicator
 
 			// Limits the split to 3 parts so any '/' inside the packet text stays in the packet.
 			string[] tokenList = line.Split(new char[] { '/' }, 3);
+			if (tokenList.Length < 3)
+			{
+				return string.Empty;
+			}
 			string tokenDir = tokenList[0];
 			string tokenTime = tokenList[1];
 			string tokenPacket = tokenList[2];
