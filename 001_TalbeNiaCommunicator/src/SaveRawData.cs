@@ -3,6 +3,7 @@ using System.IO;
 using System.Timers;
 using System.Threading;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 
 using TalbeNia.Shared;
 using TalbeNia.Shared.IO;
@@ -32,8 +33,8 @@ namespace TalbeNia.Communicator
         private int _countFile;
 
         /// <summary>
-        /// Set while the timer swaps files so SavePacket drops packets instead of writing to a
-        /// closed writer.
+        /// Set while the timer swaps files; SavePacket is synchronized with the swap, so a packet
+        /// that arrives during it is written to the new file.
         /// </summary>
         private bool _waitforCreateFile;
         
@@ -109,10 +110,11 @@ namespace TalbeNia.Communicator
         /// <summary>
         /// DVR 파일을 특정 시간에 나눈다.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void _saveFileTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Runs on a thread-pool thread, so packets that arrive during the swap are skipped
-            // rather than written.
+            // Runs on a thread-pool thread; SavePacket is synchronized with it, so a packet is
+            // written whole before the swap or after it.
             _waitforCreateFile = true;
             
             // 이전 파일을 닫는다.
@@ -259,6 +261,7 @@ namespace TalbeNia.Communicator
         /// <summary>
         /// 패킷을 DVR 파일에 기록한다.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void SavePacket(string packetSeparate, BytesReceiveEventArgs e)
         {
             // DVR 파일을 사용할 경우
