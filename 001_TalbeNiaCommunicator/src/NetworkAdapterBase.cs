@@ -232,7 +232,7 @@ namespace TalbeNia.Communicator
         }
         void SendQueueProc(object sender, DoWorkEventArgs e)
         {
-            System.Threading.Thread.CurrentThread.Name = "SendQueueProc Thread";
+            if (System.Threading.Thread.CurrentThread.Name == null) System.Threading.Thread.CurrentThread.Name = "SendQueueProc Thread";
             // The loop of a reopened communicator waits until the loop of its last opening has
             // ended.
             Monitor.Enter(_crpSendQueue);

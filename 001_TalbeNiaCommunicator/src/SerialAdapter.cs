@@ -126,7 +126,7 @@ namespace TalbeNia.Communicator
 		{
 			base._backgroundWorker_DoWork(sender, e);
 
-			Thread.CurrentThread.Name = "Serial Data Receiving Thread";
+			if (Thread.CurrentThread.Name == null) Thread.CurrentThread.Name = "Serial Data Receiving Thread";
 
 			Monitor.Enter(_serialDevice);
 			while (((BackgroundWorker)sender).CancellationPending == false && _serialDevice.IsOpen)

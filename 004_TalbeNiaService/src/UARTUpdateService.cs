@@ -159,7 +159,7 @@ namespace TalbeNia.Service
         {
             NAddress target = NAddress.SelfBroadCast;
 
-            System.Threading.Thread.CurrentThread.Name = "UART update Proc";
+            if (System.Threading.Thread.CurrentThread.Name == null) System.Threading.Thread.CurrentThread.Name = "UART update Proc";
 
             _communicator = new SerialCommunicator(9600, ServiceManager.ConfigService.SelectedPort);
             if (!_communicator.Open())
