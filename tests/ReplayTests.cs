@@ -161,8 +161,16 @@ namespace TalbeNia.Tests
             DateTime now = DateTime.Now;
             recorder.SavePacket("RCV/", new BytesReceiveEventArgs(CommunicatorTests.FromUnit(new NMessageSet(0x40BD, 1)), now));
             recorder.Dispose();
+            Ui.Install();
+            FileAdapter adapter = new FileAdapter(recorder.RawDataFileName);
+            DateTime played = DateTime.MinValue;
+            adapter.RecordTimeStampReceived += (s, e) => played = e.DateTime;
 
-            Assert.Equal(now.Date, new FileAdapter(recorder.RawDataFileName).StartTime.Date);
+            Assert.Equal(now.Date, adapter.StartTime.Date);
+            Assert.True(adapter.Open());
+            Assert.True(Ui.WaitFor(() => played != DateTime.MinValue, 3000));
+            Assert.Equal(now.Date, played.Date);
+            adapter.Close();
             Directory.Delete(folder, true);
         }
 

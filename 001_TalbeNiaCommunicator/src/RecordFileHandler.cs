@@ -20,6 +20,7 @@ namespace TalbeNia.Communicator
         //
         private string _filePath  ;
         private DateTime _startTime;
+        private DateTime _startDate; // the header's StartDateStamp, from which each line's day offset counts
         private DateTime _endTime ;
         private bool _isEncrypted ;
         public DateTime StartTime
@@ -48,9 +49,9 @@ namespace TalbeNia.Communicator
         {
             _filePath = filePath;
 
-            // GetLineTime adds the day offset to _startTime's date, so _startTime must be set
+            // GetLineTime adds the day offset to the header's date, so _startDate must be set
             // before any line times are read.
-            _startTime   = GetStartTime(_filePath);
+            _startTime   = GetStartTime(_filePath, out _startDate);
             _endTime     = GetEndTime(_filePath);
             _isEncrypted = VerifyEncryptFile(_filePath);
         }
@@ -105,7 +106,7 @@ namespace TalbeNia.Communicator
                         // "HH:mm:ss.ff" whole for TryParse.
                         string[] dataTime = strTime.Split(seperator2, 2);
 
-                        if (!DateTime.TryParse(_startTime.ToString("d") + " " + dataTime[1], out retTime))
+                        if (!DateTime.TryParse(_startDate.ToString("d") + " " + dataTime[1], out retTime))
                             return retTime;
 
                         retTime = retTime.AddDays(Convert.ToInt32(dataTime[0]));
@@ -169,7 +170,7 @@ namespace TalbeNia.Communicator
         /// Scans from the top until both the StartDateStamp header and the first packet time are
         /// found; if either is missing the result is default(DateTime).
         /// </summary>
-        private static DateTime GetStartTime(string filePath)
+        private static DateTime GetStartTime(string filePath, out DateTime startDate)
         {
             bool bIsDate = false;
             bool bIsTime = false;
@@ -220,6 +221,7 @@ namespace TalbeNia.Communicator
                 }
             }
 
+            DateTime.TryParse(dataDate, out startDate);
             return MakeDateTime(dataDate, dataTime);
         }
 
