@@ -35,6 +35,6 @@ grep -q '^stand-in units' "$dir/COM$n.unit.log" || { cat "$dir/COM$n.unit.log"; 
 echo "socat pid $socat_pid: $dir/COM$n <-> $dir/COM$n.unit"
 echo "stand-in pid $unit_pid: $(head -1 "$dir/COM$n.unit.log") (log $dir/COM$n.unit.log)"
 echo "LD_PRELOAD=$shim"
-echo "Start the program against it (TalbeNia.exe is built by 003_TalbeNiaController into its output folder), port COM$n:"
+echo "Start the program against it (TalbeNia.exe is built by TalbeNia.Controller into its output folder), port COM$n:"
 echo "  cd $dir && LD_PRELOAD=$shim MONO_IOMAP=all mono <output folder>/TalbeNia.exe"
 echo "Stop: bash $here/stop.sh $dir $n"
