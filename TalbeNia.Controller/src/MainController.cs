@@ -286,7 +286,7 @@ namespace TalbeNia.Controller
                 OptionStartSelectDialog start = new OptionStartSelectDialog();
                 start.ShowDialog(MainFrame);
                 if (!start.IsDirectCommOK) return;
-                direct = start.IsDirectCommOK && ServiceManager.StartProject(CommunicationType.Serial);
+                direct = ServiceManager.StartProject(CommunicationType.Serial);
             }
             new IndoorOptionWritingView(_user) { IsDirectComm = direct }.ShowDialog(MainFrame);
         }
