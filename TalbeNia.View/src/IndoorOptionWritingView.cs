@@ -39,7 +39,7 @@ namespace TalbeNia.View
             }
         }
 
-        private Dictionary<int, DeviceUnit> _foundOutdoorUnits = new Dictionary<int, DeviceUnit>();
+        private Dictionary<int, DeviceUnit> _foundIndoorUnits = new Dictionary<int, DeviceUnit>();
 
         /// <summary>
         /// Controls whether newly discovered units are added to the list immediately.
@@ -125,7 +125,7 @@ namespace TalbeNia.View
         #region basic implementation
 
         /// <summary>
-        /// Handlers are attached to the services here and detached on close. Outdoor units already
+        /// Handlers are attached to the services here and detached on close. Indoor units already
         /// known are listed first, and later ones arrive through DeviceAdded.
         /// </summary>
         private void Initialize()
@@ -150,7 +150,7 @@ namespace TalbeNia.View
             foreach (DeviceUnit r in response)
             {
                 // Add throws if the service returns two units with the same key.
-                _foundOutdoorUnits.Add(r.Address.Key, r);
+                _foundIndoorUnits.Add(r.Address.Key, r);
                 r.EntityUpdated += DeviceEntityUpdated;
                 this.UpdateListViewItem(r, "", 0);
             }
@@ -294,9 +294,9 @@ namespace TalbeNia.View
             {
                
 
-                if (!this._foundOutdoorUnits.ContainsKey(e.Device.Address.Key))
+                if (!this._foundIndoorUnits.ContainsKey(e.Device.Address.Key))
                 {
-                    this._foundOutdoorUnits.Add(e.Device.Address.Key, e.Device);
+                    this._foundIndoorUnits.Add(e.Device.Address.Key, e.Device);
                     e.Device.EntityUpdated += DeviceEntityUpdated;
 
                     if (_deviceUnitUpdateWhenAdd)
@@ -1043,7 +1043,7 @@ namespace TalbeNia.View
 
             ServiceManager.EEPROMWriteService.SystemFeedbackReceived -= EEPROMWriteService_SystemFeedbackReceived;
 
-            foreach (DeviceUnit unit in _foundOutdoorUnits.Values)
+            foreach (DeviceUnit unit in _foundIndoorUnits.Values)
             {
                 unit.EntityUpdated -= DeviceEntityUpdated;
             }
@@ -1079,7 +1079,7 @@ namespace TalbeNia.View
             this._uiDeviceListView.Enabled = true;
             this._uiDeviceListView.Items.Clear();
 
-            foreach (var item in _foundOutdoorUnits.Values)
+            foreach (var item in _foundIndoorUnits.Values)
             {
                 this.UpdateListViewItem(item, "", 0);
             }
