@@ -147,12 +147,12 @@ namespace TalbeNia.View
 
             ServiceManager.EEPROMWriteService.SystemFeedbackReceived += EEPROMWriteService_SystemFeedbackReceived;
 
-            foreach (DeviceUnit r in response)
+            foreach (DeviceUnit unit in response)
             {
                 // Add throws if the service returns two units with the same key.
-                _foundIndoorUnits.Add(r.Address.Key, r);
-                r.EntityUpdated += DeviceEntityUpdated;
-                this.UpdateListViewItem(r, "", 0);
+                _foundIndoorUnits.Add(unit.Address.Key, unit);
+                unit.EntityUpdated += DeviceEntityUpdated;
+                this.UpdateListViewItem(unit, "", 0);
             }
 
             ServiceManager.DeviceUnitService.DeviceAdded +=
