@@ -435,7 +435,7 @@ namespace TalbeNia.View
 			{
                 // Handlers receive null EventArgs and must not use them; the drop-down is never
                 // cancelled here.
-                this.ApplicationMenuDropping(this, (EventArgs)null);
+                this.ApplicationMenuDropping(this, null);
 			}
 		}
 
