@@ -3,7 +3,7 @@ using System.Drawing;
 namespace TalbeNia.View.Properties
 {
     /// <summary>
-    /// The window's images and icons. The art was not kept: each image is a blank placeholder,
+    /// The window's images and icons. Each image is a blank placeholder,
     /// and the link-status images are dots of their colour.
     /// </summary>
     internal static class Resources
