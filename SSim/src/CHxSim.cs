@@ -131,7 +131,6 @@ namespace SSim
             if (mdlMain.CurRef == null || mCurRefType != Ref_Type)
             {
                 if (Ref_Type == enumRefType.R22) mdlMain.CurRef = new CProp("R22"); else mdlMain.CurRef = new CProp("R410a");
-                mdlMain.CurRef = mdlMain.CurRef;
                 mCurRefType = Ref_Type;
             }
 
