@@ -116,11 +116,9 @@ namespace SSim
 
         public double Front_Area()
         {
-           Double functionReturnValue = 0.0;
            // Frontal area is width times fin height times tube count, using only fin slot 1. With
            // the defaults (w = 1, ifin[1] = 3, nt = 10) this gives 1 × 0.025 × 10 = 0.25 m².
-           functionReturnValue = this.HX.w * Height(ref this.HX.ifin[1]) * this.HX.nt;
-           return functionReturnValue;
+           return this.HX.w * Height(ref this.HX.ifin[1]) * this.HX.nt;
         }
 
         public void Solve(List<String> MsgList)
@@ -486,21 +484,21 @@ namespace SSim
         [Category("Air Inlet"), Bindable(true), DisplayName(" Db")]
         public string AirDb
         {
-            get { string result = ""; result = String.Format("{0:0.##} °C", HX.AirIn.DB - 273.15); return result; }
+            get { return String.Format("{0:0.##} °C", HX.AirIn.DB - 273.15); }
             set { }
         }
 
         [Category("Air Inlet"), Bindable(true), DisplayName(" Wb")]
         public string AirWb
         {
-            get { string result = ""; result = String.Format("{0:0.00} °C", HX.AirIn.WB - 273.15); return result; }
+            get { return String.Format("{0:0.00} °C", HX.AirIn.WB - 273.15); }
             set { }
         }
 
         [Category("Air Inlet"), Bindable(true), DisplayName(" Rh")]
         public string AirRh
         {
-            get { string result = ""; result = (HX.AirIn.RH * 100).ToString("0.00") + " %RH"; return result; }
+            get { return (HX.AirIn.RH * 100).ToString("0.00") + " %RH"; }
             set { }
         }
 
@@ -509,7 +507,7 @@ namespace SSim
         {
             // The velocity is airflow divided by Front_Area(). A fin index with no height gives
             // zero area and an infinite or NaN result.
-            get { string result = ""; result = (HX.AirIn.Flowrate / Front_Area()).ToString("0.00") + " m/s"; return result; }
+            get { return (HX.AirIn.Flowrate / Front_Area()).ToString("0.00") + " m/s"; }
             set { }
         }
 
@@ -518,7 +516,7 @@ namespace SSim
         {
             // This converts m³/s to m³/min by a factor of 60. It goes through text formatting, so
             // it depends on the current culture's number format.
-            get { string result = ""; result = Conversions.ToString(HX.AirIn.Flowrate * Conversions.ToDouble(60.ToString("0.00"))) + " m³/min"; return result; }
+            get { return Conversions.ToString(HX.AirIn.Flowrate * Conversions.ToDouble(60.ToString("0.00"))) + " m³/min"; }
             set { }
         }
 
@@ -537,21 +535,21 @@ namespace SSim
 
         public string AirDb1
         {
-            get { string result = ""; result = String.Format("{0:0.##} °C", HX.AirOut.DB - 273.15); return result; }
+            get { return String.Format("{0:0.##} °C", HX.AirOut.DB - 273.15); }
             set { }
         }
 
         [Category("Air Outlet"), Bindable(true), DisplayName(" Wb")]
         public string AirWb1
         {
-            get { string result = ""; result = String.Format("{0:0.00} °C", HX.AirOut.WB - 273.15); return result; }
+            get { return String.Format("{0:0.00} °C", HX.AirOut.WB - 273.15); }
             set { }
         }
 
         [Category("Air Outlet"), Bindable(true), DisplayName(" Rh")]
         public string AirRh1
         {
-            get { string result = ""; result = (HX.AirOut.RH * 100).ToString("0.00") + " %RH"; return result; }
+            get { return (HX.AirOut.RH * 100).ToString("0.00") + " %RH"; }
             set { }
         }
 
