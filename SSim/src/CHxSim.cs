@@ -214,7 +214,6 @@ namespace SSim
             {
                 IsCalc = false;
             }
-            hx = null;
         }
 
 
@@ -240,7 +239,6 @@ namespace SSim
             {
                 HX.SimCondW(true, ref hx.mr_in, ref hx.tr_in, ref hx.q_sum, hx.tr_out);
             }
-            hx = null;
         }
 
         void CondPar()
