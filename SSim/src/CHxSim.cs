@@ -243,29 +243,26 @@ namespace SSim
 
         void CondPar()
         {
-            CHxSim hxs = this;
-
             // In condenser mode the inlet is taken as saturated vapour (quality 1). Otherwise the
             // inlet quality is taken from Ref_Xin.
-            if (HX.CalcMode == enumCalcMode.CondMode)  HX.xr_in = 1.0; else HX.xr_in = hxs.Ref_Xin;
+            if (HX.CalcMode == enumCalcMode.CondMode)  HX.xr_in = 1.0; else HX.xr_in = Ref_Xin;
 
             HX.CyclePar();
         }
 
         void EvaPar()
         {
-            CHxSim hxs = this;
-            HX.tr_in = hxs.Ref_Tsat + 273.15;
+            HX.tr_in = Ref_Tsat + 273.15;
             // This factor converts kgf/cm² to Pa, e.g. 7 × 98066.1 ≈ 686 kPa.
-            HX.pr_in = hxs.Ref_Psat * 98066.1358019849;
-            HX.mr_in = hxs.Ref_Flowrate / 3600;
+            HX.pr_in = Ref_Psat * 98066.1358019849;
+            HX.mr_in = Ref_Flowrate / 3600;
 
-            if (HX.CalcMode == enumCalcMode.CondMode) HX.xr_in = 1.0; else HX.xr_in = hxs.Ref_Xin;
+            if (HX.CalcMode == enumCalcMode.CondMode) HX.xr_in = 1.0; else HX.xr_in = Ref_Xin;
 
-            HX.target_superheat = hxs.Ref_SH_SC;
+            HX.target_superheat = Ref_SH_SC;
 
             // Capillary calculation is enabled for any Exp_Type greater than 0.
-            HX.IsCapiCalc = Conversions.ToBoolean(Interaction.IIf((hxs.Exp_Type > 0), true, false));
+            HX.IsCapiCalc = Conversions.ToBoolean(Interaction.IIf((Exp_Type > 0), true, false));
 
             HX.CyclePar();
         }
