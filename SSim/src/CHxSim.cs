@@ -262,7 +262,7 @@ namespace SSim
             HX.target_superheat = Ref_SH_SC;
 
             // Capillary calculation is enabled for any Exp_Type greater than 0.
-            HX.IsCapiCalc = Conversions.ToBoolean(Interaction.IIf((Exp_Type > 0), true, false));
+            HX.IsCapiCalc = Exp_Type > 0;
 
             HX.CyclePar();
         }
