@@ -269,33 +269,30 @@ namespace SSim
 
         /// <summary>
         /// This returns the enthalpy at the outlet saturation temperature plus the target
-        /// superheat, minus the simulated outlet enthalpy. Zero means the flow x (kg/h) meets the
+        /// superheat, minus the simulated outlet enthalpy. Zero means the flow mr (kg/h) meets the
         /// superheat target.
         /// </summary>
-        private double SHOffsetEnthalpy(double x)
+        private double SHOffsetEnthalpy(double mr)
         {
-            double functionReturnValue = default(double);
-            double T = 0;
-            double T1;
-            double T2 = 0;
+            double hTarget = 0;
+            double tTarget;
+            double tSat = 0;
             double quality = 1.0;
 
             CHx hx = HX;
 
-            hx.mr_in = x / 3600;
+            hx.mr_in = mr / 3600;
 
             bool isInit = true;
             hx.SimEvaR(ref isInit, ref hx.mr_in, ref hx.tr_in, ref hx.pr_in, ref hx.xr_in, ref hx.q_sen, ref hx.q_lat, ref hx.q_sum, ref hx.tr_out, ref hx.pr_out, ref hx.hr_out, ref hx.xr_out, ref hx.AirOut.DB, ref hx.AirOut.WB, ref hx.dpa, ref hx.refcharge);
 
-            mdlMain.CurRef.STT(ref hx.pr_out, ref T2, ref quality);
+            mdlMain.CurRef.STT(ref hx.pr_out, ref tSat, ref quality);
 
-            T1 = T2 + HX.target_superheat;
+            tTarget = tSat + HX.target_superheat;
 
-            mdlMain.CurRef.HG(ref T1, ref  hx.pr_out, ref T);
+            mdlMain.CurRef.HG(ref tTarget, ref  hx.pr_out, ref hTarget);
 
-            functionReturnValue = T - hx.hr_out;
-
-            return functionReturnValue;
+            return hTarget - hx.hr_out;
         }
 
         /// <summary>
@@ -306,9 +303,9 @@ namespace SSim
         private double SCOffsetEnthalpy(double mr)
         {
             double functionReturnValue = default(double);
-            double T;
-            double T2 = 0;
-            double T3;
+            double hTarget;
+            double tSat = 0;
+            double tTarget;
             double quality = 0.0;
             State state;
 
@@ -320,14 +317,14 @@ namespace SSim
 
             // Quality 0 gives the saturated-liquid temperature at the outlet pressure. The
             // subcooling is measured from it.
-            mdlMain.CurRef.STT(ref hx.pr_out, ref T2, ref quality);
+            mdlMain.CurRef.STT(ref hx.pr_out, ref tSat, ref quality);
 
-            T3 = T2 - hx.target_subcool;
-            hx.tr_subcool = T2 - hx.tr_out;
+            tTarget = tSat - hx.target_subcool;
+            hx.tr_subcool = tSat - hx.tr_out;
 
-            T = mdlMain.CurRef.THF( ref T3);
+            hTarget = mdlMain.CurRef.THF( ref tTarget);
 
-            functionReturnValue = T - hx.hr_out;
+            functionReturnValue = hTarget - hx.hr_out;
 
             state = new State(hx.pr_out, hx.hr_out);
 
