@@ -141,17 +141,17 @@ namespace SSim
         {
             CHx hx = this.HX;
 
-            double N;
-            double N_old;
-            double N_new;
+            double mr;
+            double mrOld;
+            double mrNew;
 
-            double T0;
-            double T1;
-            double T2;
-            double T3 = 0;
+            double offsetNew;
+            double offsetOld;
+            double offset;
+            double offsetTarget = 0;
 
-            double mrfst = 30;
-            double mrs = 0;
+            double mrPerPass = 30;
+            double coarseOffset = 0;
             int cnt;
       
             // CondPar must run before the loop, because SCOffsetEnthalpy reads hx.xr_in and the
@@ -163,19 +163,19 @@ namespace SSim
             // bracket.
             for (cnt = 0; cnt <= 15; cnt++)
             {
-                mrs = SCOffsetEnthalpy(mrfst * hx.PassList.Count);
+                coarseOffset = SCOffsetEnthalpy(mrPerPass * hx.PassList.Count);
 
-                if (hx.tr_subcool > hx.target_subcool + 3) mrfst *= 1.2;
-                else if (hx.tr_subcool < hx.target_subcool - 3) mrfst *= 0.8;
+                if (hx.tr_subcool > hx.target_subcool + 3) mrPerPass *= 1.2;
+                else if (hx.tr_subcool < hx.target_subcool - 3) mrPerPass *= 0.8;
                 else break;
             }
 
             // The secant method needs two points. The second flow is 2% above the first, e.g. 2
             // passes × 30 = 60, then 61.2.
-            N_old = hx.PassList.Count * mrfst;
-            N = hx.PassList.Count * mrfst * 1.02;
-            T1 = mrs;
-            T2 = SCOffsetEnthalpy(N);
+            mrOld = hx.PassList.Count * mrPerPass;
+            mr = hx.PassList.Count * mrPerPass * 1.02;
+            offsetOld = coarseOffset;
+            offset = SCOffsetEnthalpy(mr);
 
             int iter = 0;
             try
@@ -185,22 +185,22 @@ namespace SSim
                 {
                     // Equal residuals would divide by zero in the secant step, so the search stops
                     // there.
-                    if (T1 != T2)
+                    if (offsetOld != offset)
                     {
-                        // This is a secant step toward a zero enthalpy offset (T3 is 0). A
-                        // negative flow is replaced with a small increase of the current flow.
-                        N_new = N_old + (N - N_old) * (T3 - T1) / (T2 - T1);
-                        if (N_new < 0) N_new = N * 1.02;
+                        // This is a secant step toward a zero enthalpy offset (offsetTarget is 0).
+                        // A negative flow is replaced with a small increase of the current flow.
+                        mrNew = mrOld + (mr - mrOld) * (offsetTarget - offsetOld) / (offset - offsetOld);
+                        if (mrNew < 0) mrNew = mr * 1.02;
                     }
                     else break;
-                    T0 = SCOffsetEnthalpy(N_new);
-                    N_old = N;
-                    N = N_new;
-                    T1 = T2;
-                    T2 = T0;
+                    offsetNew = SCOffsetEnthalpy(mrNew);
+                    mrOld = mr;
+                    mr = mrNew;
+                    offsetOld = offset;
+                    offset = offsetNew;
                     // Convergence means the enthalpy offset is within 10 of zero. If 20 steps end
                     // without it, IsCalc stays false, but the last charge is still copied.
-                    if (System.Math.Abs(T3 - T0) < 10)
+                    if (System.Math.Abs(offsetTarget - offsetNew) < 10)
                     {
                         IsCalc = true;
                         break;
