@@ -360,7 +360,6 @@ namespace SSim
         public void SimCapillary()
         {
             strtCapi MyCapillaryCalcData = default(strtCapi);
-            String tag;
             // The capillary mass flow is the first tube's flow scaled by this pass's flow ratio,
             // so TubeList must not be empty.
             MyCapillaryCalcData.mr = TubeList[0].tmr * FlowRatio;
@@ -373,7 +372,7 @@ namespace SSim
             MyCapillaryCalcData.rough = 0.02;
             MyCapillaryCalcData.dz = 0.01;
 
-            tag = CP.Solve(MyCapillaryCalcData);
+            CP.Solve(MyCapillaryCalcData);
             capi_dp = CP.diff_Pres;
         }
 
