@@ -221,7 +221,6 @@ namespace SSim
         {
             double[] DeltaP_Post;
             double[] DP_Post;
-            double[] ModFlow;
 
 
             MaxIter--;
@@ -262,7 +261,6 @@ namespace SSim
             {
                 DeltaP_Post = new double[NN + 1];
                 DP_Post = new double[NN + 1];
-                ModFlow = new double[NN + 1];
 
                 int idx;
                 sum = 0;
