@@ -220,14 +220,14 @@ namespace SSim
         public double FlowDistribution(ref int MaxIter)
         {
             double[] DeltaP_Post;
-            double[] DP_Post;
+            double[] Flow_Post;
 
 
             MaxIter--;
             if (MaxIter < 0) return 999;
             if (Position == ePosition.Outlet) return 0;
 
-            int NN = PostList().Count-1;
+            int lastIdx = PostList().Count-1;
             if (Position == ePosition.Middle)
             {
                 double sumFlowRatio = 0;
@@ -257,29 +257,29 @@ namespace SSim
 
             int minpath;
 
-            if (NN > 0)
+            if (lastIdx > 0)
             {
-                DeltaP_Post = new double[NN + 1];
-                DP_Post = new double[NN + 1];
+                DeltaP_Post = new double[lastIdx + 1];
+                Flow_Post = new double[lastIdx + 1];
 
                 int idx;
                 sum = 0;
-                for (idx = 0; idx <= NN; idx++)
+                for (idx = 0; idx <= lastIdx; idx++)
                 {
-                    DP_Post[idx] = PostList()[idx].FlowRatio;
+                    Flow_Post[idx] = PostList()[idx].FlowRatio;
                     DeltaP_Post[idx] = PostList()[idx].DeltaP();
 
                     sum += DeltaP_Post[idx];
                 }
 
-                aveDeltaP = sum / (NN + 1);
+                aveDeltaP = sum / (lastIdx + 1);
 
                 minPressure = 1e8;
                 maxPressure = 0;
 
-                for (idx = 0; idx <= NN; idx++)
+                for (idx = 0; idx <= lastIdx; idx++)
                 {
-                    DP_Post[idx] = PostList()[idx].FlowRatio;
+                    Flow_Post[idx] = PostList()[idx].FlowRatio;
                     minPressure = Math.Min(minPressure, DeltaP_Post[idx]);
                     maxPressure = Math.Max(maxPressure, DeltaP_Post[idx]);
                 }
@@ -288,7 +288,7 @@ namespace SSim
 
                 minpath = 0;
                 minPressure = DeltaP_Post[0];
-                for (idx = 1; idx <= NN; idx++)
+                for (idx = 1; idx <= lastIdx; idx++)
                 {
                     if (DeltaP_Post[idx] < minPressure)
                     {
@@ -298,24 +298,24 @@ namespace SSim
                 }
 
                 modifyV = 0.7;
-                for (idx = 0; idx <= NN; idx++)
+                for (idx = 0; idx <= lastIdx; idx++)
                 {
                     // The correction is damped by 0.7 / 5 = 0.14. For example, with share 0.5,
                     // average drop 100 and branch drop 80, the share rises by 0.5 × 0.2 × 0.14 =
                     // 0.014.
-                    DP_Post[idx] += post_Flow_0 * (aveDeltaP - DeltaP_Post[idx]) / aveDeltaP * modifyV/5;
+                    Flow_Post[idx] += post_Flow_0 * (aveDeltaP - DeltaP_Post[idx]) / aveDeltaP * modifyV/5;
                 }
 
                 sum = 0;
-                for (idx = 0; idx <= NN; idx++)
+                for (idx = 0; idx <= lastIdx; idx++)
                 {
-                    sum += DP_Post[idx];
+                    sum += Flow_Post[idx];
                 }
 
-                for (idx = 0; idx <= NN; idx++)
+                for (idx = 0; idx <= lastIdx; idx++)
                 {
                     // Normalizing keeps the branch shares summing to this pass's FlowRatio.
-                    ModifyFlow[idx] = FlowRatio * DP_Post[idx] / sum;
+                    ModifyFlow[idx] = FlowRatio * Flow_Post[idx] / sum;
                 }
             }
 
