@@ -362,14 +362,14 @@ namespace SSim
         /// </summary>
         void Fluid(double p, double h, double m, double d, out double T, out double k, out double hi, out double dpdz, out double hdn, out double hup)
         {
-            double G = m / (Math.PI * d * d / 4), mu, rh;
+            double G = m / (Math.PI * d * d / 4), mu, rho;
             hdn = hup = double.NaN;
             if (R == null)
             {
                 T = 273.15 + h / Cw;
                 k = 1 / (m * Cw);
                 mu = 2.414e-5 * Math.Pow(10, 247.8 / (T - 140));
-                rh = 998;
+                rho = 998;
                 hi = Dittus(G, d, mu, Cw, 0.6);
             }
             else
@@ -386,13 +386,13 @@ namespace SSim
                     hi = Math.Max(hvo, hlo * (Math.Pow(1 - x, 0.8) + 3.8 * Math.Pow(x, 0.76) * Math.Pow(1 - x, 0.04) / Math.Pow(p / R.Pc, 0.38)));
                     k = 0;
                 }
-                rh = 1 / (xh / (R.RhoV(ts) * ts / Math.Max(T, ts)) + (1 - xh) / R.RhoL(tl));
+                rho = 1 / (xh / (R.RhoV(ts) * ts / Math.Max(T, ts)) + (1 - xh) / R.RhoL(tl));
                 mu = 1 / (xh / mv + (1 - xh) / ml);
                 if (h > hv) hdn = hv; else if (h > hl) hdn = hl;
                 if (h < hl) hup = hl; else if (h < hv) hup = hv;
             }
             double re = G * d / mu;
-            dpdz = fpdr * Math.Max(64 / re, 0.316 * Math.Pow(re, -0.25)) / d * G * G / (2 * rh);
+            dpdz = fpdr * Math.Max(64 / re, 0.316 * Math.Pow(re, -0.25)) / d * G * G / (2 * rho);
         }
 
         static double Dittus(double G, double d, double mu, double cp, double kf)
