@@ -231,11 +231,11 @@ namespace SSim
             }
             if (it == 500 && mdlMain.MsgList != null) mdlMain.MsgList.Add("CHx: the air temperatures between the rows did not settle.");
 
-            double mt = 0, hs = 0, ps2 = 0;
+            double mSum = 0, hSum = 0, pSum = 0;
             for (int i = 0; i < n; i++)
-                if (PassList[i].PostList().Count == 0) { mt += mo[i]; hs += mo[i] * ho[i]; ps2 += mo[i] * po[i]; }
-            hOut = hs / mt;
-            pOut = ps2 / mt;
+                if (PassList[i].PostList().Count == 0) { mSum += mo[i]; hSum += mo[i] * ho[i]; pSum += mo[i] * po[i]; }
+            hOut = hSum / mSum;
+            pOut = pSum / mSum;
 
             double sw = 0, st = 0, sx = 0;
             for (int j = 0; j < nt; j++) for (int s = 0; s < NSeg; s++) { sw += pw[j]; st += pw[j] * ta[nr, j, s]; sx += pw[j] * wa[nr, j, s]; }
