@@ -2,13 +2,13 @@ namespace TalbeNia.View
 {
     partial class HWTestView
     {
-        private System.ComponentModel.IContainer components1 = null;
+        private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components1 != null))
+            if (disposing && (components != null))
             {
-                components1.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
