@@ -118,11 +118,8 @@ namespace TalbeNia.View
 
         private int ExtractControlLevel(int data)
         {
-            int uiResult;
             // Takes the low byte, giving 0..255. Example: 0x00C80201 gives 0x01 = 1.
-            uiResult = ((int)data) & 0x000000FF;
-
-            return uiResult;
+            return data & 0x000000FF;
         }
         /// <summary>
         /// Extract SettingLevel value from the input value
@@ -131,11 +128,8 @@ namespace TalbeNia.View
         /// <returns></returns>
         private int ExtractSettingLevel(int data)
         {
-            int uiResult;
             // Takes bits 8 to 15, giving 0..255. Example: 0x00C80201 gives 0x02 = 2.
-            uiResult = (((int)data) & 0x0000FF00) >> 8;
-            
-            return uiResult;
+            return (data & 0x0000FF00) >> 8;
         }
 
         /// <summary>
@@ -145,13 +139,9 @@ namespace TalbeNia.View
         /// <returns></returns>
         private int ExtractValue(int data)
         {
-            int uiResult;
             // 0xFFFF0000 is a uint, so data is widened to long before the mask. The result is then
             // always 0..65535, even for a negative input. Example: 0x00C80201 gives 0x00C8 = 200.
-            uiResult = (int)((data & 0xFFFF0000) >> 16);
-            
-            return uiResult;
-  
+            return (int)((data & 0xFFFF0000) >> 16);
         }
         private void HWTestView_Load(object sender, EventArgs e)
         {
