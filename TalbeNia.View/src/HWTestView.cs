@@ -76,22 +76,22 @@ namespace TalbeNia.View
         {
             _response.Text = "Resetting and Closing......";
 
-            NPacket _SendPacket = new NPacket();
-            List<NMessageSet> questions = new List<NMessageSet>();
+            NPacket sendPacket = new NPacket();
+            List<NMessageSet> messageSets = new List<NMessageSet>();
             // 32767 is written to both outdoor messages as the reset value. Keep both entries in
             // the list so neither valve is left at a test setting.
-            NMessageSet ques = new NMessageSet(0x8229, 32767); //CtrlEEV2
-            questions.Add(ques);
-            ques = new NMessageSet(0x822A, 32767); //GlbPersentEev1
-            questions.Add(ques);
-            _SendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write);
-            _SendPacket.MessageSetList = questions;
+            NMessageSet messageSet = new NMessageSet(0x8229, 32767); //CtrlEEV2
+            messageSets.Add(messageSet);
+            messageSet = new NMessageSet(0x822A, 32767); //GlbPersentEev1
+            messageSets.Add(messageSet);
+            sendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write);
+            sendPacket.MessageSetList = messageSets;
 
             // The reset writes both outdoor valve messages, 0x8229 and 0x822A, in one broadcast
             // packet. These are the same IDs the two outdoor apply buttons set. The result is not
             // checked, so the service is closed and the dialog shuts whether the write succeeds or
             // fails.
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
 
             // Close the service before Close(), because this handler is the one place in the form
             // that releases it.
@@ -149,9 +149,9 @@ namespace TalbeNia.View
         }
         private void _uiApplyLouver_Click(object sender, EventArgs e)
         {
-            NPacket _SendPacket = new NPacket();
-            List<NMessageSet> questions;
-            NMessageSet ques;
+            NPacket sendPacket = new NPacket();
+            List<NMessageSet> messageSets;
+            NMessageSet messageSet;
 
             // The status text is cleared first, so an earlier result is not shown while this send
             // is in progress.
@@ -163,47 +163,47 @@ namespace TalbeNia.View
             switch (Select)
             {
                 case "Up & Down Swing Off":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4011, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4011, 0);
                     break;
 
                 case "Up & Down Swing On":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4011, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4011, 1);
                     break;
 
                 case "Left & Right Swing Off":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x407E, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x407E, 0);
                     break;
 
                 case "Left & Right Swing On":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x407E, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x407E, 1);
                     break;
 
                 // Both swing axes go in one broadcast packet with two message sets, so the units
                 // receive 0x4011 and 0x407E together rather than in two separate sends.
                 case "All Direction Off":
-                    questions = new List<NMessageSet>();
-                    ques = new NMessageSet(0x4011, 0);
-                    questions.Add(ques);
-                    ques = new NMessageSet(0x407E, 0);
-                    questions.Add(ques);
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write);
-                    _SendPacket.MessageSetList = questions;
+                    messageSets = new List<NMessageSet>();
+                    messageSet = new NMessageSet(0x4011, 0);
+                    messageSets.Add(messageSet);
+                    messageSet = new NMessageSet(0x407E, 0);
+                    messageSets.Add(messageSet);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write);
+                    sendPacket.MessageSetList = messageSets;
                     break;
 
                 case "All Direction On":
-                    questions = new List<NMessageSet>();
-                    ques = new NMessageSet(0x4011, 1);
-                    questions.Add(ques);
-                    ques = new NMessageSet(0x407E, 1);
-                    questions.Add(ques);
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write);
-                    _SendPacket.MessageSetList = questions;
+                    messageSets = new List<NMessageSet>();
+                    messageSet = new NMessageSet(0x4011, 1);
+                    messageSets.Add(messageSet);
+                    messageSet = new NMessageSet(0x407E, 1);
+                    messageSets.Add(messageSet);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write);
+                    sendPacket.MessageSetList = messageSets;
                     break;
             }
 
             // Every apply handler reports only Fail versus any other state. Any state other than
             // CrpState.Fail is shown as Success.
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
             if (crpResult.State == CrpState.Fail)
             {
                 _response.Text = "Fail To Write. Please verify Connection !!";
@@ -218,37 +218,37 @@ namespace TalbeNia.View
         {
             string Select = _uiFanCombo.SelectedItem.ToString();
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
 
             switch (Select)
             {
                 case "auto":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 0);
                     break;
 
                 case "Low":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 1);
                     break;
 
                 case "Mid":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 2);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 2);
                     break;
 
                 case "High":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 3);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 3);
                     break;
 
                 case "Turbo":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 4);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 4);
                     break;
 
                 case "Off":
                     // Off uses 0xFE rather than 0, because 0 on 0x4006 already means auto.
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 0xFE);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4006, 0xFE);
                     break;
             }
 
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
             if (crpResult.State == CrpState.Fail)
             {
                 _response.Text = "Fail To Write. Please verify Connection !!";
@@ -263,21 +263,21 @@ namespace TalbeNia.View
         {
             string Select = _uiDrainCombo.SelectedItem.ToString();
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
 
             switch (Select)
             {
                 // Drain pump: 0 is off and 1 is on, on message 0x4053.
                 case "Off":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4053, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4053, 0);
                     break;
 
                 case "On":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4053, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4053, 1);
                     break;
             }
 
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
             if (crpResult.State == CrpState.Fail)
             {
                 _response.Text = "Fail To Write. Please verify Connection !!";
@@ -292,20 +292,20 @@ namespace TalbeNia.View
         {
             string Select = _uiVentCombo.SelectedItem.ToString();
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
 
             switch (Select)
             {
                 case "Off":
                     // Ventilation: 0 is off and 1 is on, on message 0x4054.
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4054, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4054, 0);
                     break;
                 case "On":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4054, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4054, 1);
                     break;
             }
 
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
             if (crpResult.State == CrpState.Fail)
             {
                 _response.Text = "Fail To Write. Please verify Connection !!";
@@ -320,21 +320,21 @@ namespace TalbeNia.View
         {
             string Select = _uiSPICombo.SelectedItem.ToString();
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
 
             switch (Select)
             {
                 case "Disable":
                     // SPI: 0 is disabled and 1 is enabled, on message 0x4023.
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4023, 0);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4023, 0);
                     break;
 
                 case "Enable":
-                    _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4023, 1);
+                    sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4023, 1);
                     break;
             }
 
-            CrpResult crpResult = _service.NSend(_SendPacket);
+            CrpResult crpResult = _service.NSend(sendPacket);
             if (crpResult.State == CrpState.Fail)
             {
                 _response.Text = "Fail To Write. Please verify Connection !!";
@@ -348,19 +348,19 @@ namespace TalbeNia.View
         private void _uiApplyEEV_Click(object sender, EventArgs e)
         {
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
             int data;
-            bool _valCheck = int.TryParse(_uiEEVText.Text.ToString(), out data);
+            bool isNumber = int.TryParse(_uiEEVText.Text.ToString(), out data);
 
             // TryParse rejects empty text, non-numeric text and values outside the int range. The
             // accepted range is 0 to 3000 inclusive. On rejection nothing is sent and the box is
             // cleared.
-            if(_valCheck && data >= 0 && data <= 3000)
+            if(isNumber && data >= 0 && data <= 3000)
             {
                 // This is a broadcast to all indoor units, so every unit on the bus gets the same
                 // step value.
-                _SendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4217, data);
-                CrpResult crpResult = _service.NSend(_SendPacket);
+                sendPacket = NPacket.Create(NAddress.SetBoradCastIndoor, NPacketType.Nonsense, NDataType.Write, 0x4217, data);
+                CrpResult crpResult = _service.NSend(sendPacket);
                 if (crpResult.State == CrpState.Fail)
                 {
                     _response.Text = "Fail To Write. Please verify Connection !!";
@@ -380,16 +380,16 @@ namespace TalbeNia.View
         private void _uiApplyOutdoorEEV_Click(object sender, EventArgs e)
         {
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
             int data;
-            bool _valCheck = int.TryParse(_uiOutdoorEEVText.Text.ToString(), out data);
+            bool isNumber = int.TryParse(_uiOutdoorEEVText.Text.ToString(), out data);
 
             // Same 0 to 3000 inclusive rule as the indoor valve. This value goes to 0x8229, which
             // the close handler resets.
-            if(_valCheck && data >= 0 && data <= 3000)
+            if(isNumber && data >= 0 && data <= 3000)
             {
-                _SendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write, 0x8229, data); //CtrlEEV2
-                CrpResult crpResult = _service.NSend(_SendPacket);
+                sendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write, 0x8229, data); //CtrlEEV2
+                CrpResult crpResult = _service.NSend(sendPacket);
                 if (crpResult.State == CrpState.Fail)
                 {
                     _response.Text = "Fail To Write. Please verify Connection !!";
@@ -409,16 +409,16 @@ namespace TalbeNia.View
         private void _uiApplyOutdoorEEV2_Click(object sender, EventArgs e)
         {
             _response.Text = "";
-            NPacket _SendPacket = new NPacket();
+            NPacket sendPacket = new NPacket();
             int data;
-            bool _valCheck = int.TryParse(_uiOutdoorEEV2Text.Text.ToString(), out data);
+            bool isNumber = int.TryParse(_uiOutdoorEEV2Text.Text.ToString(), out data);
 
             // Same 0 to 3000 inclusive rule. This value goes to 0x822A, which the close handler
             // also resets.
-            if (_valCheck && data >= 0 && data <= 3000)
+            if (isNumber && data >= 0 && data <= 3000)
             {
-                _SendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write, 0x822A, data); //GlbPersentEev1
-                CrpResult crpResult = _service.NSend(_SendPacket);
+                sendPacket = NPacket.Create(NAddress.SetBoradCastOutdoor, NPacketType.Nonsense, NDataType.Write, 0x822A, data); //GlbPersentEev1
+                CrpResult crpResult = _service.NSend(sendPacket);
                 if (crpResult.State == CrpState.Fail)
                 {
                     _response.Text = "Fail To Write. Please verify Connection !!";
