@@ -91,7 +91,7 @@ namespace TalbeNia.View
             // packet. These are the same IDs the two outdoor apply buttons set. The result is not
             // checked, so the service is closed and the dialog shuts whether the write succeeds or
             // fails.
-            CrpResult crpResult = _service.NSend(sendPacket);
+            _service.NSend(sendPacket);
 
             // Close the service before Close(), because this handler is the one place in the form
             // that releases it.
