@@ -19,7 +19,7 @@ namespace TalbeNia.View
         private Dictionary<int, DeviceUnit> _foundOutdoorUnits = new Dictionary<int, DeviceUnit>();
         private bool _deviceUnitUpdateWhenAdd = true;
 
-        private bool _isTempUnit;
+        private bool _isCelsius;
 
         /// <summary>
         /// 초기화
@@ -48,11 +48,11 @@ namespace TalbeNia.View
             //온도 단위 확인
             if(ServiceManager.ConfigService.CurrentMetric.Temperature == MeasureType.Celsius)
             {
-                _isTempUnit = true;
+                _isCelsius = true;
             }
             else
             {
-                _isTempUnit = false;
+                _isCelsius = false;
             }
 
             //Text
@@ -432,7 +432,7 @@ namespace TalbeNia.View
                 tempValue = Convert.ToDouble(_uiTempTextBox.Text.ToString());
 
                 //화씨
-                if (!_isTempUnit)
+                if (!_isCelsius)
                 {
                     tempValue = Metric.Convert(MeasureType.Fahrenheit, MeasureType.Celsius, tempValue);
 
@@ -528,7 +528,7 @@ namespace TalbeNia.View
                 }
 
                 //섭씨일떄
-                if (_isTempUnit)
+                if (_isCelsius)
                 {
                     //난방일때
                     if (_uiOperationComboBox.SelectedIndex == 4)
@@ -803,7 +803,7 @@ namespace TalbeNia.View
                 }
 
                 //섭씨일떄
-                if (_isTempUnit)
+                if (_isCelsius)
                 {
                     //난방일때
                     if (_uiOperationComboBox_Enter.SelectedIndex == 4)
@@ -947,7 +947,7 @@ namespace TalbeNia.View
                 tempValue = Convert.ToDouble(_uiTempTextBox_Enter.Text.ToString());
 
                 //화씨
-                if (!_isTempUnit)
+                if (!_isCelsius)
                 {
                     tempValue = Metric.Convert(MeasureType.Fahrenheit, MeasureType.Celsius, tempValue);
 
