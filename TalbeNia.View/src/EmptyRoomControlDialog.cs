@@ -16,7 +16,7 @@ namespace TalbeNia.View
 {
     public partial class EmptyRoomControlDialog : Form
     {
-        private Dictionary<int, DeviceUnit> _foundOutdoorUnits = new Dictionary<int, DeviceUnit>();
+        private Dictionary<int, DeviceUnit> _foundIndoorUnits = new Dictionary<int, DeviceUnit>();
         private bool _deviceUnitUpdateWhenAdd = true;
 
         private bool _isCelsius;
@@ -35,7 +35,7 @@ namespace TalbeNia.View
             {
                 // Dictionary.Add throws if the same key appears twice. This relies on
                 // FindDeviceUnits returning each address only once.
-                _foundOutdoorUnits.Add(device.Address.Key, device);
+                _foundIndoorUnits.Add(device.Address.Key, device);
                 device.EntityUpdated += new EventHandler<DataEntityEventArgs>(DeviceEntityUpdated);
                 UpdateListViewItem(device, "", 0);
                 UpdateListViewItem_EnterRoom(device, "", 0);
@@ -275,9 +275,9 @@ namespace TalbeNia.View
             {
                 // The key check stops the same unit from being added twice and from getting a
                 // second EntityUpdated handler.
-                if (!_foundOutdoorUnits.ContainsKey(e.Device.Address.Key))
+                if (!_foundIndoorUnits.ContainsKey(e.Device.Address.Key))
                 {
-                    _foundOutdoorUnits.Add(e.Device.Address.Key, e.Device);
+                    _foundIndoorUnits.Add(e.Device.Address.Key, e.Device);
                     e.Device.EntityUpdated += new EventHandler<DataEntityEventArgs>(DeviceEntityUpdated);
 
                     if (_deviceUnitUpdateWhenAdd == true)
