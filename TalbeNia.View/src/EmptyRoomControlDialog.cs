@@ -673,13 +673,13 @@ namespace TalbeNia.View
 
         private void _uiTempTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox text = sender as TextBox;
+            TextBox textBox = sender as TextBox;
             // apart from backspace, accept only digits and at most three characters
             if (e.KeyChar != Convert.ToChar(Keys.Back))
             {
                 // The three-character limit keeps entries within what the range checks handle, for
                 // example 86 °F. Typed characters other than digits and Backspace are rejected.
-                if (!Char.IsDigit (e.KeyChar) || text.Text.Length >= 3)
+                if (!Char.IsDigit (e.KeyChar) || textBox.Text.Length >= 3)
                 {
                     e.Handled = true;
                 }
