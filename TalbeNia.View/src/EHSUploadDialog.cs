@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using System.Xml;
 using System.IO;
 using C1.C1Excel;
 using TalbeNia.Shared;
@@ -186,7 +185,6 @@ namespace TalbeNia.View
                 {
                     switchFrame = "ID_EHS_TDM_PLUS_FSV";
                 }
-                XmlDocument xdoc = new XmlDocument();
                 C1.C1Excel.C1XLBook _xlBook = new C1XLBook();
                 using FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                 _xlBook.Load(FileName, FileFormat.OpenXml);
