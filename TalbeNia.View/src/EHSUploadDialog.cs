@@ -104,19 +104,19 @@ namespace TalbeNia.View
                 item.Value = null;
                 cmbbx_EHSDeviceUnits.Items.Add(item);
             }
-            foreach (DeviceUnit unitses in EHSUnits)
+            foreach (DeviceUnit unit in EHSUnits)
             {
-                ComboboxItem items = new ComboboxItem();
-                string strAddr = unitses.Address.ToString();
+                ComboboxItem unitItem = new ComboboxItem();
+                string strAddr = unit.Address.ToString();
                 // The address text is taken as three leading characters, then two hex digits after
                 // the first dot for the unit and two after the last dot for the area. For example
                 // "20.0A.1F" gives "20.10.31".
                 string areaStr = strAddr.Substring(strAddr.LastIndexOf(".") + 1, 2);
                 string unitStr = strAddr.Substring(strAddr.IndexOf(".") + 1, 2);
                 strAddr = strAddr.Substring(0, 3) + ConvertToDecimal(unitStr) + "." + ConvertToDecimal(areaStr);
-                items.Text = strAddr;
-                items.Value = unitses;
-                cmbbx_EHSDeviceUnits.Items.Add(items);
+                unitItem.Text = strAddr;
+                unitItem.Value = unit;
+                cmbbx_EHSDeviceUnits.Items.Add(unitItem);
             }
             // With no matching unit the list is empty, and nothing is selected.
             cmbbx_EHSDeviceUnits.SelectedIndex = cmbbx_EHSDeviceUnits.Items.Count > 0 ? 0 : -1;
@@ -185,17 +185,17 @@ namespace TalbeNia.View
                 {
                     switchFrame = "ID_EHS_TDM_PLUS_FSV";
                 }
-                C1.C1Excel.C1XLBook _xlBook = new C1XLBook();
+                C1.C1Excel.C1XLBook xlBook = new C1XLBook();
                 using FileStream fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
-                _xlBook.Load(FileName, FileFormat.OpenXml);
+                xlBook.Load(FileName, FileFormat.OpenXml);
                 List<object> lstCellValues = new List<object>();
                 int j = 0;
                 // Row 0 is skipped as a header. Each value is matched to a gadget entity by
                 // position only, so the sheet rows must keep the same order as the entities of the
                 // frame.
-                for (int i = 1; i < _xlBook.Sheets[0].Rows.Count; i++)
+                for (int i = 1; i < xlBook.Sheets[0].Rows.Count; i++)
                 {
-                    C1.C1Excel.XLCell cell = _xlBook.Sheets[0].GetCell(i, 5);
+                    C1.C1Excel.XLCell cell = xlBook.Sheets[0].GetCell(i, 5);
                     lstCellValues.Add(cell.Value);
                 }
                 foreach (DeviceUnit deviceUnit in devices)
@@ -204,11 +204,11 @@ namespace TalbeNia.View
                     // values.
                     j = 0;
                     NPacket npacket = NPacket.Create(deviceUnit.Address, NPacketType.NormalReadWriteRequest, NDataType.Data);
-                    foreach (GadgetFrame gadgetFrames in ServiceManager.DisplayService.Frames)
+                    foreach (GadgetFrame gadgetFrame in ServiceManager.DisplayService.Frames)
                     {
-                        if (gadgetFrames.ID == switchFrame)
+                        if (gadgetFrame.ID == switchFrame)
                         {
-                            foreach (GadgetBase gadget in gadgetFrames.ChildGadgets)
+                            foreach (GadgetBase gadget in gadgetFrame.ChildGadgets)
                             {
                                 foreach (GadgetEntity gadgetEntity in gadget.GadgetEntities)
                                 {
