@@ -26,9 +26,9 @@ namespace TalbeNia.View
             _isRMCAddressChange = true;
         }
 
-        public IndoorAddressInputDialog(ListView _uiView)
+        public IndoorAddressInputDialog(ListView addressList)
         {
-            _uiAddressList = _uiView;
+            _uiAddressList = addressList;
             InitializeComponent();
             _uiGuideMessage.Text = "0~63";
         }
@@ -42,9 +42,9 @@ namespace TalbeNia.View
 
             if (_uiAddressList != null)
             {
-                foreach (ListViewItem tmpList in _uiAddressList.Items)
+                foreach (ListViewItem listItem in _uiAddressList.Items)
                 {
-                    if (string.Equals(tmpList.SubItems[1].Text.ToString().TrimStart(new char[] { '0' }), textBox1.Text.ToString().TrimStart(new char[]{'0'}), StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(listItem.SubItems[1].Text.ToString().TrimStart(new char[] { '0' }), textBox1.Text.ToString().TrimStart(new char[]{'0'}), StringComparison.OrdinalIgnoreCase))
                     {
                         textBox1.Text = string.Empty;
                         MessageBox.Show("Please Set Another Address For Indoor.", "Duplicate Address Error", MessageBoxButtons.OK);
