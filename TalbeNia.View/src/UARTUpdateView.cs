@@ -64,20 +64,20 @@ namespace TalbeNia.View
         private void _setDeviceTypeName(string filename)
         {
             string deviceName = "";
-            System.IO.StreamReader StreamReader;
-            StreamReader = new System.IO.StreamReader(filename);
-            string Line;
-            while ((Line = StreamReader.ReadLine()) != null)
+            System.IO.StreamReader reader;
+            reader = new System.IO.StreamReader(filename);
+            string line;
+            while ((line = reader.ReadLine()) != null)
             {
                 // Only the first line starting with this prefix is inspected; the loop stops there
                 // whether or not a marker matched.
-                if (Line.StartsWith(":103FF"))
+                if (line.StartsWith(":103FF"))
                 {
-                    if (Line.Contains("34313652"))
+                    if (line.Contains("34313652"))
                     {
                         deviceName = "416R Chip";
                     }
-                    else if (Line.Contains("78563412"))
+                    else if (line.Contains("78563412"))
                     {
                         deviceName = "M02G Chip";
                     }
