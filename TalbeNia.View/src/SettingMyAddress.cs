@@ -31,8 +31,8 @@ namespace TalbeNia.View
         #region - Event Handling 
         private void _uiBtnSLAddress_Click(object sender, EventArgs e)
         {
-            NASA.NAddress.MyChannel = (byte)0xff;
-            NASA.NAddress.MySetAddress = (byte)0;
+            NASA.NAddress.MyChannel = 0xff;
+            NASA.NAddress.MySetAddress = 0;
 
             _mainFrame.SetNetworkPositionLayer(NetworkLayer.SL);
             this.Close();
@@ -40,8 +40,8 @@ namespace TalbeNia.View
 
         private void _uiBtnCLAddress_Click(object sender, EventArgs e)
         {
-            NASA.NAddress.MyChannel = (byte)0xfe;
-            NASA.NAddress.MySetAddress = (byte)0xff;
+            NASA.NAddress.MyChannel = 0xfe;
+            NASA.NAddress.MySetAddress = 0xff;
 
             _mainFrame.SetNetworkPositionLayer(NetworkLayer.CL);
             this.Close();
