@@ -593,11 +593,10 @@ namespace TalbeNia.Communicator
                 {
                     throw new Exception();
                 }
-                int portNum = (int)parameters[0];
-                int portBaudRate = (int)parameters[1];
+                int baudRate = (int)parameters[0];
+                int portNumber = (int)parameters[1];
 
-                SerialAdapter serialAdapter = new SerialAdapter(portNum, portBaudRate);
-                return serialAdapter;
+                return new SerialAdapter(baudRate, portNumber);
             }
             catch
             { throw new ApplicationException("Serial Adapter parameter is wrong"); }
