@@ -64,7 +64,7 @@ namespace TalbeNia.Communicator.NASA
 		{
 			// 1500 bytes is the most that can be held while no valid packet ends; after that, the
 			// oldest byte is dropped and reported as undefined data.
-			_rbuffer = new NRingBuffer(1500);
+			_rbuffer = new NRingBuffer(NPacket.MaxSize);
 			_rbuffer.Clear();
 			EnterBufferingState();
 		}
@@ -97,10 +97,10 @@ namespace TalbeNia.Communicator.NASA
 		{
 			_state = State.EtxFound;
 
-			// The second argument limits how far the search runs from the current start candidate.
+			// The search runs from the current start candidate for the next start byte.
 			// When nothing is found, the buffered bytes are kept and scanning waits for the next
 			// 0x34.
-			_stxFindingIndex = _rbuffer.FindIndex(_stxFindingIndex, 50);
+			_stxFindingIndex = _rbuffer.FindIndex(_stxFindingIndex, NPacket.Start);
 			if (_stxFindingIndex >= 0)
 			{
 				EnterStxFoundState();
@@ -172,7 +172,7 @@ namespace TalbeNia.Communicator.NASA
 					{
 						// Only a 0x34 byte starts a search, so a packet is recognised only when
 						// the byte that completes it is 0x34.
-						if (b == 0x34)
+						if (b == NPacket.End)
 						{
 							EnterEtxFoundState();
 						}
