@@ -84,12 +84,12 @@ namespace TalbeNia.Communicator.NASA
 		private void EnterBufferFullState()
 		{
 			// Buffer 중에 가장 묵은 1 byte를 제거한다.
-			byte[] temp = _rbuffer.Remove(1);
+			byte[] droppedBytes = _rbuffer.Remove(1);
 			_stxFindingIndex++;
 
 			if (UndefinedDataReceived != null)
 			{
-				UndefinedDataReceived(this, new BytesReceiveEventArgs(temp, _currentTime));
+				UndefinedDataReceived(this, new BytesReceiveEventArgs(droppedBytes, _currentTime));
 			}
 		}
 
