@@ -94,10 +94,10 @@ namespace TalbeNia.Communicator.NASA
             int size = _position - startPosition + 1;
             for (int i = 0; i < size; i++)
             {
-                int cpos = (int)((long)startPosition + i);
-                if (_buffer[cpos % Size] == item)
+                int position = startPosition + i;
+                if (_buffer[position % Size] == item)
                 {
-                    return (int)((long)startPosition + i);
+                    return startPosition + i;
                 }
             }
             return -1;
