@@ -1368,23 +1368,23 @@ namespace TalbeNia.Communicator.NASA
             
             else if (entity.ID == "LVAR_AD_MCU_PORT_SETUP")
             {
-                DataEntity port = entity.Clone();
-                DataEntity id = entity.Clone();
-                port.TimeStamp = timeStamp;
-                id.TimeStamp = timeStamp;
-                port.ID = "ENUM_IN_MCU_ID";
-                id.ID = "ENUM_IN_MCU_PORT";
+                DataEntity mcuIdEntity = entity.Clone();
+                DataEntity mcuPortEntity = entity.Clone();
+                mcuIdEntity.TimeStamp = timeStamp;
+                mcuPortEntity.TimeStamp = timeStamp;
+                mcuIdEntity.ID = "ENUM_IN_MCU_ID";
+                mcuPortEntity.ID = "ENUM_IN_MCU_PORT";
 
                 // The high nibble goes to ENUM_IN_MCU_ID and is shown in decimal. The low nibble
                 // goes to ENUM_IN_MCU_PORT and is shown in hex, so 0x3B gives "3" and "B".
-                port.NumericValue = (thisMessage.MsgValue& 0xF0) >> 0x04;
-                port.TextValue = ((int)port.NumericValue).ToString();
+                mcuIdEntity.NumericValue = (thisMessage.MsgValue& 0xF0) >> 0x04;
+                mcuIdEntity.TextValue = ((int)mcuIdEntity.NumericValue).ToString();
 
-                id.NumericValue = thisMessage.MsgValue& 0x0F;
-                id.TextValue = ((int)id.NumericValue).ToString("X");
+                mcuPortEntity.NumericValue = thisMessage.MsgValue& 0x0F;
+                mcuPortEntity.TextValue = ((int)mcuPortEntity.NumericValue).ToString("X");
 
-                EntityReceived(this, new DataEntityEventArgs(port));
-                EntityReceived(this, new DataEntityEventArgs(id));
+                EntityReceived(this, new DataEntityEventArgs(mcuIdEntity));
+                EntityReceived(this, new DataEntityEventArgs(mcuPortEntity));
             }
 
             else if (entity.ID == "LVAR_IN_AUTO_STATIC_PRESSURE")
