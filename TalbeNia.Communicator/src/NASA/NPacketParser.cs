@@ -1391,13 +1391,13 @@ namespace TalbeNia.Communicator.NASA
             {
                 if (EntityReceived != null)
                 {
-                    DataEntity etoUsageCoolEntity = entity.Clone();
-                    etoUsageCoolEntity.ID = "ENUM_IN_AUTO_ESP_USED";
-                    etoUsageCoolEntity.NumericValue = thisMessage.MsgValue & 0xFF;
-                    etoUsageCoolEntity.TextValue = etoUsageCoolEntity.NumericValue == 0 ? "Disable" : "Enable";
-                    etoUsageCoolEntity.TimeStamp = timeStamp;
+                    DataEntity autoEspUsageEntity = entity.Clone();
+                    autoEspUsageEntity.ID = "ENUM_IN_AUTO_ESP_USED";
+                    autoEspUsageEntity.NumericValue = thisMessage.MsgValue & 0xFF;
+                    autoEspUsageEntity.TextValue = autoEspUsageEntity.NumericValue == 0 ? "Disable" : "Enable";
+                    autoEspUsageEntity.TimeStamp = timeStamp;
 
-                    EntityReceived(this, new DataEntityEventArgs(etoUsageCoolEntity));
+                    EntityReceived(this, new DataEntityEventArgs(autoEspUsageEntity));
                 }
             }
 
