@@ -171,7 +171,6 @@ namespace TalbeNia.Communicator.NASA
             byte[] buffer = new byte[ruleFileStream.Length];
 
             ruleFileStream.Read(buffer, 0, buffer.Length);
-            string ruleFile = System.Text.UTF8Encoding.UTF8.GetString(buffer);
 
             ruleFileStream.Close();
             return buffer;
@@ -243,9 +242,7 @@ namespace TalbeNia.Communicator.NASA
         {
             if (operand.Name == "Value")
             {
-                string type = operand.GetAttribute("Type", "");
-                string realvalue = operand.Value;
-                return realvalue;
+                return operand.Value;
             }
             else if (operand.Name == "Variable")
             {
@@ -1289,7 +1286,7 @@ namespace TalbeNia.Communicator.NASA
                 DataEntity getModuleAddressEntity = entity.Clone();
                 getModuleAddressEntity.TimeStamp = timeStamp;
                 getModuleAddressEntity.ID = "ModuleChiller_ChannelAddress";
-                getModuleAddressEntity.NumericValue = (int) entity.NSenderAddress.Channel;
+                getModuleAddressEntity.NumericValue = entity.NSenderAddress.Channel;
                 getModuleAddressEntity.TextValue = entity.NSenderAddress.Channel.ToString();
                 EntityReceived(this, new DataEntityEventArgs(getModuleAddressEntity));
             }
@@ -1524,7 +1521,6 @@ namespace TalbeNia.Communicator.NASA
             // condition 판단 웹으로 return 하는 변수.
             bool result = true;
 
-            XPathNavigator logic = conditionElement.SelectSingleNode("./ns:LogicalOperation", _namespaceManager);
             XPathNodeIterator logicNavigator = conditionElement.Select("./ns:LogicalOperation", _namespaceManager);
 
             //default return value for multi condition tag
@@ -1644,8 +1640,7 @@ namespace TalbeNia.Communicator.NASA
                     // either way.
                     if(ischangeID==true)
                     {
-                        string idReplaceResult = actionNavigator.Value;
-                        entity.ID = idReplaceResult;
+                        entity.ID = actionNavigator.Value;
                     }
 
                     result = true;
@@ -1660,7 +1655,7 @@ namespace TalbeNia.Communicator.NASA
             XPathNodeIterator arithmaticNodeIterator = thisNavigator.Select("ns:Arithmatic", _namespaceManager);
 
             // XPathNodeIterator 내부 InnerXML은 $값으로 돌아옴.
-            double returnValue = Convert.ToDouble(value);
+            double returnValue = value;
 
             foreach (XPathNavigator arithmaticNode in arithmaticNodeIterator)
             {
