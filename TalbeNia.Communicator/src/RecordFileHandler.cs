@@ -514,9 +514,9 @@ namespace TalbeNia.Communicator
                 return 0;
             }
 
-            if (int.Parse(currentTime.Hour.ToString()) != int.Parse(requestedTime.Hour.ToString()) ||
-                int.Parse(currentTime.Minute.ToString()) != int.Parse(requestedTime.Minute.ToString()) ||
-               ((int.Parse(currentTime.Second.ToString()) != int.Parse(requestedTime.Second.ToString())) && (int.Parse(currentTime.Second.ToString()) != int.Parse(requestedTime.Second.ToString()) + 1)))
+            if (currentTime.Hour != requestedTime.Hour ||
+                currentTime.Minute != requestedTime.Minute ||
+               ((currentTime.Second != requestedTime.Second) && (currentTime.Second != requestedTime.Second + 1)))
             {
                 if (currentTime > requestedTime)
                 {
