@@ -141,7 +141,7 @@ namespace TalbeNia.Communicator
                 tmpPrevTime = DateTime.MinValue;
 
                 // The search begins at the middle of the file and halves the range on each probe.
-                int retCode = this.SearchTargetTime(fileStream, lStartPosition, lEndPosition, (lEndPosition - lStartPosition) / 2, requestedTime, out lTargetPosition);
+                this.SearchTargetTime(fileStream, lStartPosition, lEndPosition, (lEndPosition - lStartPosition) / 2, requestedTime, out lTargetPosition);
 
                 return lTargetPosition;
             }
@@ -374,7 +374,6 @@ namespace TalbeNia.Communicator
             for (long i = 1; i < endCutPosition; i++)
             {
                 stream.BaseStream.Seek(-1, System.IO.SeekOrigin.Current);
-                long n = stream.BaseStream.Position;
                 stream.BaseStream.Read(byteArr, 0, byteArr.Length);
                 stream.BaseStream.Seek(-1, System.IO.SeekOrigin.Current);
                 // Each single byte is decoded on its own, so the check assumes an encoding where
