@@ -26,7 +26,7 @@ namespace TalbeNia.Communicator
 		private DateTime _previousTimeStamp = DateTime.MinValue;
 		private bool _isPaused = false;
 		private bool _timeJumpRequested = false;
-		private DateTime _requestedimeToJump;
+		private DateTime _requestedTimeToJump;
 		private SerialPort _serialOut;
 
 		private bool _isRedirectToSerial = false;
@@ -125,7 +125,7 @@ namespace TalbeNia.Communicator
 		/// </summary>
 		public void Move(DateTime dateTime)
 		{
-			_requestedimeToJump = dateTime;
+			_requestedTimeToJump = dateTime;
 			_timeJumpRequested = true;
 		}
 
@@ -229,7 +229,7 @@ namespace TalbeNia.Communicator
 			if (_timeJumpRequested)
 			{
 				// Set StreamReader position. Don't use Reader.Seek() because it drops reader resource.
-				_streamReader.BaseStream.Position = _fileHandler.SearchTimeInFile(_requestedimeToJump);
+				_streamReader.BaseStream.Position = _fileHandler.SearchTimeInFile(_requestedTimeToJump);
 				_streamReader.DiscardBufferedData();
 
 				_previousTimeStamp = _fileHandler.tmpPrevTime;
