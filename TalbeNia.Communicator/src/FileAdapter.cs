@@ -279,8 +279,7 @@ namespace TalbeNia.Communicator
 				//		 87을 반환하지만 replaySpeed=2일때는 43을, replaySpeed=4일때는 21이 반환됨
 				if (_previousTimeStamp > DateTime.MinValue)
 				{
-					TimeSpan timeGap = new TimeSpan();
-					timeGap = (timeStamp - _previousTimeStamp);
+					TimeSpan timeGap = timeStamp - _previousTimeStamp;
 
 					if (timeGap.Ticks > 0)
 					{
