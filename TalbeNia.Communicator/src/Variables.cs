@@ -23,21 +23,21 @@ namespace TalbeNia.Communicator
 
        public static VariableContent GetContent(string identifier, string address)
         {
-            VariableContent id;
+            VariableContent content;
             string localIdentifier = MakeLocalIdentifier(identifier, address);
-            if (_variableTable.TryGetValue(localIdentifier, out id))
+            if (_variableTable.TryGetValue(localIdentifier, out content))
             {
-                return id;
+                return content;
             }
             return null;
         }
 
         public static VariableContent GetContent(string identifier)
         {
-            VariableContent id;
-            if (_variableTable.TryGetValue(identifier, out id))
+            VariableContent content;
+            if (_variableTable.TryGetValue(identifier, out content))
             {
-                return id;
+                return content;
             }
             return null;            
         }
@@ -68,9 +68,9 @@ namespace TalbeNia.Communicator
             }            
         }
 
-        internal static void UpdateValue(DataEntity data, XPathNodeIterator variableAssigns1)
+        internal static void UpdateValue(DataEntity data, XPathNodeIterator variableAssigns)
         {
-            foreach (XPathNavigator variable in variableAssigns1)
+            foreach (XPathNavigator variable in variableAssigns)
             {
                 string identifier = variable.GetAttribute("Identifier", "");     
      
