@@ -141,8 +141,8 @@ namespace TalbeNia.Communicator
 						// Read waits up to ReadTimeout for at least one byte. Errors, the timeout
 						// included, are swallowed so the loop keeps reading until the port closes
 						// or the worker is cancelled.
-						int bufferSize = _serialDevice.Read(_receiveBuffer, 0, _receiveBuffer.Length);
-						data = ByteUtility.SubBytes(_receiveBuffer, bufferSize);
+						int bytesRead = _serialDevice.Read(_receiveBuffer, 0, _receiveBuffer.Length);
+						data = ByteUtility.SubBytes(_receiveBuffer, bytesRead);
 					}
 
 					// Raised directly on the worker thread, unlike FileAdapter, so subscribers
