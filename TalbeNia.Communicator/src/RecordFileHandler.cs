@@ -61,7 +61,7 @@ namespace TalbeNia.Communicator
         /// Line layout is "RCV/DD:HH:mm:ss.ff/...", where DD is a day offset from the file's start
         /// date; returns DateTime.MinValue when no marker is found or the text is too short.
         /// </summary>
-        public DateTime GetLineTime(string lineTime)
+        public DateTime GetLineTime(string line)
         {
             DateTime retTime = DateTime.MinValue;
 
@@ -69,18 +69,18 @@ namespace TalbeNia.Communicator
             int indexOf = 0, patternLeng = 0;
             try
             {
-                indexOf = lineTime.IndexOf("RCV");
+                indexOf = line.IndexOf("RCV");
                 patternLeng = 3;
 
                 if (indexOf < 0)
                 {
-                    indexOf = lineTime.IndexOf("NOISE");
+                    indexOf = line.IndexOf("NOISE");
                     patternLeng = 5;
 
                     if (indexOf < 0)
                     {
                         patternLeng = 3;
-                        indexOf = lineTime.IndexOf("SND");
+                        indexOf = line.IndexOf("SND");
                     }
                 }
 
@@ -90,11 +90,11 @@ namespace TalbeNia.Communicator
                     // Marker plus 16 characters covers "/DD:HH:mm:ss.ff/"; for
                     // "RCV/01:13:05:07.25/" the result is the start date plus one day at
                     // 13:05:07.25.
-                    if (lineTime.Length < patternLeng+16)
+                    if (line.Length < patternLeng+16)
                         return retTime;
 
                     char[] seperator = { '/', '\t', '\r', '\n' };
-                    string dataToTime = lineTime.Substring(indexOf, patternLeng + 16);
+                    string dataToTime = line.Substring(indexOf, patternLeng + 16);
 
                     dataPacket = dataToTime.Split(seperator);
 
