@@ -83,10 +83,8 @@ namespace TalbeNia.Service.EEPROM
 
             StreamReader reader = new StreamReader(stream);
             data.Clear();
-            String pattern = "\t;";
-            char[] pttseperate = pattern.ToCharArray();
+            char[] separators = "\t;".ToCharArray();
             string[] line = null;
-            string[] linevalue = null;
             // Rewinds the stream, so the caller's stream position does not matter; the reader is
             // not disposed, so the stream stays open.
             reader.BaseStream.Seek(0, SeekOrigin.Begin);
@@ -116,7 +114,7 @@ namespace TalbeNia.Service.EEPROM
 
                         // After the first row, tab and semicolon both split fields, at most 4
                         // parts, so a fourth field may itself contain separators.
-                        line = reader.ReadLine().Split(pttseperate, 4);
+                        line = reader.ReadLine().Split(separators, 4);
                         // A blank line is skipped; a non-numeric index here throws out of the
                         // method, unlike the first-row check.
                         if (line[0].Trim().Length == 0) continue;
@@ -660,9 +658,8 @@ namespace TalbeNia.Service.EEPROM
         /// </summary>
         public void ResetUnit(NAddress nAddress)
         {
-            CrpResult result;
             NPacket requestPacket = NPacket.Create(nAddress, NPacketType.WriteOrExecute, NDataType.EEPRom, 0x8065, 0x01);
-            result = ServiceManager.CommunicationService.NSend(requestPacket);
+            ServiceManager.CommunicationService.NSend(requestPacket);
         }
 
         #endregion Methods 
