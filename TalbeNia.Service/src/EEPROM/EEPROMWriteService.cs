@@ -360,7 +360,7 @@ namespace TalbeNia.Service.EEPROM
                 NDataType.EEPRom,
                 0x0003,
                 0x09);
-            requestPacket.MessageSetList.Add(new NMessageSet((ushort)0x05, 0x01));
+            requestPacket.MessageSetList.Add(new NMessageSet(0x05, 0x01));
 
             // Sampled once before sending; tasks pushed during this download do not change it, so
             // the broadcast end may be sent while more tasks are waiting.
