@@ -795,7 +795,7 @@ namespace TalbeNia.Service
             }
             else
             {
-                temp = (int)thisPage[0] + ((int)thisPage[1]) * 256;
+                temp = thisPage[0] + thisPage[1] * 256;
                 indata[0] = temp.ToString();
             }
 
@@ -805,7 +805,7 @@ namespace TalbeNia.Service
             }
             else
             {
-                temp = (int)thisPage[2] + ((int)thisPage[3]) * 256;
+                temp = thisPage[2] + thisPage[3] * 256;
                 indata[1] = temp.ToString();
             }
 
@@ -815,7 +815,7 @@ namespace TalbeNia.Service
             }
             else
             {
-                temp = (int)thisPage[4] + ((int)thisPage[5]) * 256;
+                temp = thisPage[4] + thisPage[5] * 256;
                 indata[2] = temp.ToString();
             }
 
