@@ -827,26 +827,26 @@ namespace TalbeNia.Service
             {
                 indata[3] = thisPage[6].ToString();
             }
-            string ss;
+            string mode;
 
             // Mode codes 33 and 34 are the main cool and main heat variants. Any code not listed
             // here becomes "-".
             switch (thisPage[7])
             {
                 case 0:
-                    ss = "Stop"; break;
+                    mode = "Stop"; break;
                 case 1:
-                    ss = "Cool"; break;
+                    mode = "Cool"; break;
                 case 2:
-                    ss = "Heat"; break;
+                    mode = "Heat"; break;
                 case 33:
-                    ss = "MainCool"; break;
+                    mode = "MainCool"; break;
                 case 34:
-                    ss = "MainHeat"; break;
+                    mode = "MainHeat"; break;
                 default:
-                    ss = "-"; break;
+                    mode = "-"; break;
             }
-            indata[4] = ss;
+            indata[4] = mode;
 
             return indata;
         }
@@ -1001,7 +1001,7 @@ namespace TalbeNia.Service
         /// Decodes one 16-byte EHS TDM indoor block. Bytes 12 and 13 are skipped. Bytes 14 and 15
         /// are bit fields written as eight and then four On/Off columns.
         /// </summary>
-        private void WriteEHSTDMIndoorData(byte[] thisPage, int offset, int p)
+        private void WriteEHSTDMIndoorData(byte[] thisPage, int offset, int count)
         {
             string str;
             int temp;
@@ -1235,7 +1235,7 @@ namespace TalbeNia.Service
         /// Decodes one 44-byte EHS TDM outdoor block. Only some bytes are written, so the columns
         /// must follow the TDM header row.
         /// </summary>
-        private void WriteEHSTDMOutdoorData(byte[] thisPage, int offset, int p)
+        private void WriteEHSTDMOutdoorData(byte[] thisPage, int offset, int count)
         {
             int temp;
             string str;
@@ -1511,7 +1511,7 @@ namespace TalbeNia.Service
         /// Decodes one 3-byte MCU block: two signed temperatures, then one value stored in units of
         /// ten.
         /// </summary>
-        private void WriteMCUData(byte[] thisPage, int offset, int p)
+        private void WriteMCUData(byte[] thisPage, int offset, int count)
         {
             string str;
             int temp;
@@ -1557,7 +1557,7 @@ namespace TalbeNia.Service
         /// Decodes one 4-byte indoor block: three signed temperatures, then one value stored in
         /// units of ten (for example, 30 → 300).
         /// </summary>
-        private void WriteIndoorData(byte[] thisPage, int offset, int p)
+        private void WriteIndoorData(byte[] thisPage, int offset, int count)
         {
             string str;
             int temp;
@@ -1616,7 +1616,7 @@ namespace TalbeNia.Service
         /// value for every byte from 0 to 39, then the selected bits of bytes 40 to 42, then byte
         /// 43. This gives the 52 columns labeled in the header.
         /// </summary>
-        private void WriteOutdoorData(byte[] thisPage, int offset, int p)
+        private void WriteOutdoorData(byte[] thisPage, int offset, int count)
         {
             int temp;
             string str;
@@ -2174,7 +2174,7 @@ namespace TalbeNia.Service
         /// Decodes the 12-byte EHS Mono Split indoor block: seven signed temperatures, then a
         /// value, an On/Off byte, another value, and then two bit-field bytes.
         /// </summary>
-        private void WriteEHSMonoSplitIndoorData(byte[] thisPage, int offset, int p)
+        private void WriteEHSMonoSplitIndoorData(byte[] thisPage, int offset, int count)
         {
             string str;
             int temp;
@@ -2327,7 +2327,7 @@ namespace TalbeNia.Service
         /// <summary>
         /// Decodes the 20-byte EHS Mono Split outdoor block.
         /// </summary>
-        private void WriteEHSMonoSplitOutdoorData(byte[] thisPage, int offset, int p)
+        private void WriteEHSMonoSplitOutdoorData(byte[] thisPage, int offset, int count)
         {
             int temp;
             string str;
@@ -2568,7 +2568,7 @@ namespace TalbeNia.Service
         /// Decodes one 8-byte CAC indoor block. Byte 3 is skipped. The fan speed and mode codes are
         /// mapped to names, and byte 7 is stored in units of ten.
         /// </summary>
-        private void WriteCACInverterIndoorData(byte[] thisPage, int offset, int p)
+        private void WriteCACInverterIndoorData(byte[] thisPage, int offset, int count)
         {
             string str;
             int temp;
@@ -2693,7 +2693,7 @@ namespace TalbeNia.Service
         /// Decodes the CAC outdoor block. Only selected bytes are read, so the columns follow the
         /// CAC header row, not the 44-byte DVM order.
         /// </summary>
-        private void WriteCACInverterOutdoorData(byte[] thisPage, int offset, int p)
+        private void WriteCACInverterOutdoorData(byte[] thisPage, int offset, int count)
         {
             int temp;
             string str;
@@ -2939,7 +2939,7 @@ namespace TalbeNia.Service
         /// Decodes one 44-byte DVM S Water outdoor block. Some bytes are skipped, and more flag
         /// bits are read than in WriteOutdoorData, to match the water header labels.
         /// </summary>
-        private void WriteWaterOutdoorData(byte[] thisPage, int offset, int p)
+        private void WriteWaterOutdoorData(byte[] thisPage, int offset, int count)
         {
             int temp;
             string str;
