@@ -859,25 +859,25 @@ namespace TalbeNia.Service
         /// </summary>
         public void SaveEEPROMToExcel(List<byte[]> dataList)
         {
-            byte[] thisByte;
+            byte[] thisPage;
             int offset;
 
             if (ServiceManager.CurrentProject.Key == "DVM S Eco 789HP")
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
                     // Every branch starts with the same 8 common bytes. The offset then advances
                     // by each block's fixed size, so block sizes must match the device layout
                     // exactly.
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
-                    WriteOutdoorData(thisByte, offset, 44);
+                    WriteOutdoorData(thisPage, offset, 44);
                     offset += 44;
                     for (int indoorNo = 0; indoorNo < 64; indoorNo++)
                     {
-                        WriteIndoorData(thisByte, offset, 4);
+                        WriteIndoorData(thisPage, offset, 4);
                         offset += 4;
                     }
                     _excelWriter.Write("\r");
@@ -887,14 +887,14 @@ namespace TalbeNia.Service
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
                     // EHS Mono Split records hold 40 bytes: 8 common, 20 outdoor, and 12 indoor.
-                    WriteEHSMonoSplitOutdoorData(thisByte, offset, 20);
+                    WriteEHSMonoSplitOutdoorData(thisPage, offset, 20);
                     offset += 20;
-                    WriteEHSMonoSplitIndoorData(thisByte, offset, 12);
+                    WriteEHSMonoSplitIndoorData(thisPage, offset, 12);
                     offset += 12;
 
                     _excelWriter.Write("\r");
@@ -904,16 +904,16 @@ namespace TalbeNia.Service
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
                     // EHS TDM Plus reads 8 + 44 + 16×16 = 308 bytes per record.
-                    WriteEHSTDMOutdoorData(thisByte, offset, 44);
+                    WriteEHSTDMOutdoorData(thisPage, offset, 44);
                     offset += 44;
                     for (int indoorNo = 0; indoorNo < 16; indoorNo++)
                     {
-                        WriteEHSTDMIndoorData(thisByte, offset, 16);
+                        WriteEHSTDMIndoorData(thisPage, offset, 16);
                         offset += 16;
                     }
                     _excelWriter.Write("\r");
@@ -923,16 +923,16 @@ namespace TalbeNia.Service
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
                     // CAC Inverter reads 8 + 44 + 16×8 = 188 bytes per record.
-                    WriteCACInverterOutdoorData(thisByte, offset, 44);
+                    WriteCACInverterOutdoorData(thisPage, offset, 44);
                     offset += 44;
                     for (int indoorNo = 0; indoorNo < 16; indoorNo++)
                     {
-                        WriteCACInverterIndoorData(thisByte, offset, 8);
+                        WriteCACInverterIndoorData(thisPage, offset, 8);
                         offset += 8;
                     }
                     _excelWriter.Write("\r");
@@ -942,25 +942,25 @@ namespace TalbeNia.Service
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
                     // Four outdoor blocks of 44 bytes each, so the indoor part starts at 8 + 176 =
                     // 184.
                     for (int j = 0; j < 4; j++)
                     {
-                        WriteWaterOutdoorData(thisByte, offset, 44);
+                        WriteWaterOutdoorData(thisPage, offset, 44);
                         offset += 44;
                     }
                     for (int indoorNo = 0; indoorNo < 64; indoorNo++)
                     {
-                        WriteIndoorData(thisByte, offset, 4);
+                        WriteIndoorData(thisPage, offset, 4);
                         offset += 4;
                     }
                     for (int mcuNo = 0; mcuNo < 16; mcuNo++)
                     {
-                        WriteMCUData(thisByte, offset, 3);
+                        WriteMCUData(thisPage, offset, 3);
                         offset += 3;
                     }
                     _excelWriter.Write("\r");
@@ -970,23 +970,23 @@ namespace TalbeNia.Service
             {
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    thisByte = dataList[i];
+                    thisPage = dataList[i];
                     offset = 0;
-                    WriteCommonData(thisByte, offset, 8);
+                    WriteCommonData(thisPage, offset, 8);
                     offset += 8;
                     for (int j = 0; j < 4; j++)
                     {
-                        WriteOutdoorData(thisByte, offset, 44);
+                        WriteOutdoorData(thisPage, offset, 44);
                         offset += 44;
                     }
                     for (int indoorNo = 0; indoorNo < 64; indoorNo++)
                     {
-                        WriteIndoorData(thisByte, offset, 4);
+                        WriteIndoorData(thisPage, offset, 4);
                         offset += 4;
                     }
                     for (int mcuNo = 0; mcuNo < 16; mcuNo++)
                     {
-                        WriteMCUData(thisByte, offset, 3);
+                        WriteMCUData(thisPage, offset, 3);
                         offset += 3;
                     }
                     // "\r" ends the row, the same terminator the header rows use.
