@@ -3928,7 +3928,7 @@ namespace TalbeNia.Service
         /// copied from record index 5, so the list needs at least six records. Each record must
         /// cover bytes 0 to 183. A byte that is 255 (no value) in every record stays 255.
         /// </summary>
-        public byte[] CalculateRefAvgEepromData(List<byte[]> _eepromData)
+        public byte[] CalculateRefAvgEepromData(List<byte[]> eepromData)
         {
             byte[] packData = new byte[488];
 
@@ -3942,13 +3942,13 @@ namespace TalbeNia.Service
 
             // The first two bytes, the time, come from the first record. Bytes 2 to 7 come from
             // record 5.
-            packData[0] = _eepromData[0][0];
-            packData[1] = _eepromData[0][1];
+            packData[0] = eepromData[0][0];
+            packData[1] = eepromData[0][1];
 
 
             for (int i = 2; i < 8; i++)            //Day, time 데이터 넣음 
             {
-                packData[i] = _eepromData[5][i];
+                packData[i] = eepromData[5][i];
             }
             while (offset < 184)
             {
@@ -3959,35 +3959,35 @@ namespace TalbeNia.Service
                 EEVtemp = 0;
                 EEVflag = 0;
 
-                packData[offset] = _eepromData[5][offset];            //Frame 회사타입
-                packData[offset + 1] = _eepromData[5][offset + 1];
-                packData[offset + 2] = _eepromData[5][offset + 2];        //OP, capacity ,  Total comp
-                packData[offset + 3] = _eepromData[5][offset + 3];
-                packData[offset + 4] = _eepromData[5][offset + 4];        //Target freq, order freq, current freq
+                packData[offset] = eepromData[5][offset];            //Frame 회사타입
+                packData[offset + 1] = eepromData[5][offset + 1];
+                packData[offset + 2] = eepromData[5][offset + 2];        //OP, capacity ,  Total comp
+                packData[offset + 3] = eepromData[5][offset + 3];
+                packData[offset + 4] = eepromData[5][offset + 4];        //Target freq, order freq, current freq
                                                                 //fan1, Tdis, TE , Ia, Thi, Tlow
                 for (int j = 5; j < 14; j++)           //평균 내기
                 {
                     int sum = 0, num = 0, k;
-                    for (k = 0; k < _eepromData.Count; k++)
+                    for (k = 0; k < eepromData.Count; k++)
                     {
-                        if (_eepromData[k][offset + j] != 255)
+                        if (eepromData[k][offset + j] != 255)
                         {
-                            sum += _eepromData[k][offset + j];
+                            sum += eepromData[k][offset + j];
                         }
                         else
                         {
                             num++;
                         }
                     }
-                    packData[offset + j] = (byte)(num == _eepromData.Count ? 255 : sum / (_eepromData.Count - num));
+                    packData[offset + j] = (byte)(num == eepromData.Count ? 255 : sum / (eepromData.Count - num));
                 }
                 // Pressure is averaged as the whole two-byte value, not byte by byte, so a carry
                 // between bytes is kept. Records with either byte at 255 are skipped.
-                for (int j = 0; j < _eepromData.Count; j++)
+                for (int j = 0; j < eepromData.Count; j++)
                 {
-                    if (_eepromData[j][offset + 14] != 255 && _eepromData[j][offset + 15] != 255)
+                    if (eepromData[j][offset + 14] != 255 && eepromData[j][offset + 15] != 255)
                     {
-                        Temp += (_eepromData[j][offset + 14] + _eepromData[j][offset + 15] * 256);
+                        Temp += (eepromData[j][offset + 14] + eepromData[j][offset + 15] * 256);
                     }
                     else
                     {
@@ -3995,24 +3995,24 @@ namespace TalbeNia.Service
                     }
                 }
 
-                int presHighAvg = Flag == _eepromData.Count ? 0xFFFF : Temp / (_eepromData.Count - Flag);
+                int presHighAvg = Flag == eepromData.Count ? 0xFFFF : Temp / (eepromData.Count - Flag);
                 // Split back into little-endian bytes. For example, 2500 becomes 0xC4 (low) and
                 // 0x09 (high).
                 packData[offset + 14] = (byte)(presHighAvg & 0x00ff);
                 packData[offset + 15] = (byte)(presHighAvg >> 8);
 
-                for (int j = 0; j < _eepromData.Count; j++)
+                for (int j = 0; j < eepromData.Count; j++)
                 {
-                    if (_eepromData[j][offset + 16] != 255 && _eepromData[j][offset + 17] != 255)
+                    if (eepromData[j][offset + 16] != 255 && eepromData[j][offset + 17] != 255)
                     {
-                        Temp2 += (_eepromData[j][offset + 16] + _eepromData[j][offset + 17] * 256);
+                        Temp2 += (eepromData[j][offset + 16] + eepromData[j][offset + 17] * 256);
                     }
                     else
                     {
                         Flag2++;
                     }
                 }
-                int presLowAvg = Flag2 == _eepromData.Count ? 0xFFFF : (Temp2) / (_eepromData.Count - Flag2);
+                int presLowAvg = Flag2 == eepromData.Count ? 0xFFFF : (Temp2) / (eepromData.Count - Flag2);
                 packData[offset + 16] = (byte)(presLowAvg & 0x00ff);
                 packData[offset + 17] = (byte)(presLowAvg >> 8);
 
@@ -4020,36 +4020,36 @@ namespace TalbeNia.Service
                 for (int j = 18; j < 40; j++)           //평균 내기
                 {
                     int sum = 0, num = 0, k;
-                    for (k = 0; k < _eepromData.Count; k++)
+                    for (k = 0; k < eepromData.Count; k++)
                     {
-                        if (_eepromData[k][offset + j] != 255)
+                        if (eepromData[k][offset + j] != 255)
                         {
-                            sum += j >= 30 && j <= 35 ? (sbyte)_eepromData[k][offset + j] : _eepromData[k][offset + j];
+                            sum += j >= 30 && j <= 35 ? (sbyte)eepromData[k][offset + j] : eepromData[k][offset + j];
                         }
                         else
                         {
                             num++;
                         }
                     }
-                    packData[offset + j] = (byte)(num == _eepromData.Count ? 255 : sum / (_eepromData.Count - num));
+                    packData[offset + j] = (byte)(num == eepromData.Count ? 255 : sum / (eepromData.Count - num));
                 }
                 // The flag bytes are copied, not averaged, because averaging bit fields would
                 // produce meaningless values.
-                packData[offset + 40] = _eepromData[5][offset + 40];             //testrun factor2
-                packData[offset + 41] = _eepromData[5][offset + 41];             //testrun factor3
-                packData[offset + 42] = _eepromData[5][offset + 42];             //Spare byte2 t
-                for (int j = 0; j < _eepromData.Count; j++)
+                packData[offset + 40] = eepromData[5][offset + 40];             //testrun factor2
+                packData[offset + 41] = eepromData[5][offset + 41];             //testrun factor3
+                packData[offset + 42] = eepromData[5][offset + 42];             //Spare byte2 t
+                for (int j = 0; j < eepromData.Count; j++)
                 {
-                    if (_eepromData[j][offset + 43] != 255)
+                    if (eepromData[j][offset + 43] != 255)
                     {
-                        EEVtemp += (sbyte)_eepromData[j][offset + 43];
+                        EEVtemp += (sbyte)eepromData[j][offset + 43];
                     }
                     else
                     {
                         EEVflag++;
                     }
                 }
-                packData[offset + 43] = (byte)(EEVflag == _eepromData.Count ? 255 : EEVtemp / (_eepromData.Count - EEVflag));       //TM EVI EEV step
+                packData[offset + 43] = (byte)(EEVflag == eepromData.Count ? 255 : EEVtemp / (eepromData.Count - EEVflag));       //TM EVI EEV step
 
                 offset += 44;
             }
