@@ -3933,12 +3933,12 @@ namespace TalbeNia.Service
             byte[] packData = new byte[488];
 
             int offset = 8;
-            int Temp2 = 0;
-            int Temp = 0;
-            int Flag2 = 0;
-            int Flag = 0;
-            int EEVtemp = 0;
-            int EEVflag = 0;
+            int presLowSum = 0;
+            int presHighSum = 0;
+            int presLowMissing = 0;
+            int presHighMissing = 0;
+            int eevSum = 0;
+            int eevMissing = 0;
 
             // The first two bytes, the time, come from the first record. Bytes 2 to 7 come from
             // record 5.
@@ -3952,12 +3952,12 @@ namespace TalbeNia.Service
             }
             while (offset < 184)
             {
-                Temp = 0;
-                Temp2 = 0;
-                Flag = 0;
-                Flag2 = 0;
-                EEVtemp = 0;
-                EEVflag = 0;
+                presHighSum = 0;
+                presLowSum = 0;
+                presHighMissing = 0;
+                presLowMissing = 0;
+                eevSum = 0;
+                eevMissing = 0;
 
                 packData[offset] = eepromData[5][offset];            //Frame 회사타입
                 packData[offset + 1] = eepromData[5][offset + 1];
@@ -3967,7 +3967,7 @@ namespace TalbeNia.Service
                                                                 //fan1, Tdis, TE , Ia, Thi, Tlow
                 for (int j = 5; j < 14; j++)           //평균 내기
                 {
-                    int sum = 0, num = 0, k;
+                    int sum = 0, missing = 0, k;
                     for (k = 0; k < eepromData.Count; k++)
                     {
                         if (eepromData[k][offset + j] != 255)
@@ -3976,10 +3976,10 @@ namespace TalbeNia.Service
                         }
                         else
                         {
-                            num++;
+                            missing++;
                         }
                     }
-                    packData[offset + j] = (byte)(num == eepromData.Count ? 255 : sum / (eepromData.Count - num));
+                    packData[offset + j] = (byte)(missing == eepromData.Count ? 255 : sum / (eepromData.Count - missing));
                 }
                 // Pressure is averaged as the whole two-byte value, not byte by byte, so a carry
                 // between bytes is kept. Records with either byte at 255 are skipped.
@@ -3987,15 +3987,15 @@ namespace TalbeNia.Service
                 {
                     if (eepromData[j][offset + 14] != 255 && eepromData[j][offset + 15] != 255)
                     {
-                        Temp += (eepromData[j][offset + 14] + eepromData[j][offset + 15] * 256);
+                        presHighSum += (eepromData[j][offset + 14] + eepromData[j][offset + 15] * 256);
                     }
                     else
                     {
-                        Flag++;
+                        presHighMissing++;
                     }
                 }
 
-                int presHighAvg = Flag == eepromData.Count ? 0xFFFF : Temp / (eepromData.Count - Flag);
+                int presHighAvg = presHighMissing == eepromData.Count ? 0xFFFF : presHighSum / (eepromData.Count - presHighMissing);
                 // Split back into little-endian bytes. For example, 2500 becomes 0xC4 (low) and
                 // 0x09 (high).
                 packData[offset + 14] = (byte)(presHighAvg & 0x00ff);
@@ -4005,21 +4005,21 @@ namespace TalbeNia.Service
                 {
                     if (eepromData[j][offset + 16] != 255 && eepromData[j][offset + 17] != 255)
                     {
-                        Temp2 += (eepromData[j][offset + 16] + eepromData[j][offset + 17] * 256);
+                        presLowSum += (eepromData[j][offset + 16] + eepromData[j][offset + 17] * 256);
                     }
                     else
                     {
-                        Flag2++;
+                        presLowMissing++;
                     }
                 }
-                int presLowAvg = Flag2 == eepromData.Count ? 0xFFFF : (Temp2) / (eepromData.Count - Flag2);
+                int presLowAvg = presLowMissing == eepromData.Count ? 0xFFFF : (presLowSum) / (eepromData.Count - presLowMissing);
                 packData[offset + 16] = (byte)(presLowAvg & 0x00ff);
                 packData[offset + 17] = (byte)(presLowAvg >> 8);
 
                 // Signed temperature bytes (30 to 35) are averaged as signed values.
                 for (int j = 18; j < 40; j++)           //평균 내기
                 {
-                    int sum = 0, num = 0, k;
+                    int sum = 0, missing = 0, k;
                     for (k = 0; k < eepromData.Count; k++)
                     {
                         if (eepromData[k][offset + j] != 255)
@@ -4028,10 +4028,10 @@ namespace TalbeNia.Service
                         }
                         else
                         {
-                            num++;
+                            missing++;
                         }
                     }
-                    packData[offset + j] = (byte)(num == eepromData.Count ? 255 : sum / (eepromData.Count - num));
+                    packData[offset + j] = (byte)(missing == eepromData.Count ? 255 : sum / (eepromData.Count - missing));
                 }
                 // The flag bytes are copied, not averaged, because averaging bit fields would
                 // produce meaningless values.
@@ -4042,14 +4042,14 @@ namespace TalbeNia.Service
                 {
                     if (eepromData[j][offset + 43] != 255)
                     {
-                        EEVtemp += (sbyte)eepromData[j][offset + 43];
+                        eevSum += (sbyte)eepromData[j][offset + 43];
                     }
                     else
                     {
-                        EEVflag++;
+                        eevMissing++;
                     }
                 }
-                packData[offset + 43] = (byte)(EEVflag == eepromData.Count ? 255 : EEVtemp / (eepromData.Count - EEVflag));       //TM EVI EEV step
+                packData[offset + 43] = (byte)(eevMissing == eepromData.Count ? 255 : eevSum / (eepromData.Count - eevMissing));       //TM EVI EEV step
 
                 offset += 44;
             }
